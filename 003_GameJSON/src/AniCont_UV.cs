@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class AniCont_UV : AniOne {
+  public Mesh mesh;
+  public V2Array[] uvArray;
+  public float[] timeInBetween;
+  float timePassed = 0f;
+  int counter = 0;
+  public void UpdateUV ()
+  {
+    timePassed += Time.deltaTime;
+    if (timePassed>timeInBetween[counter])
+    {
+      counter++;
+      // Loops back to the first UV set; timeInBetween needs as many entries as uvArray.
+      if (counter >= uvArray.Length)
+      {
+        counter = 0;
+      }
+      mesh.uv = uvArray[counter].x;
+    }
+  }
+}

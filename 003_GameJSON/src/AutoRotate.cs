@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Spins each transform by its matching velocity, in degrees per second.
+/// </summary>
+public class AutoRotate : MonoBehaviour
+{
+    public Transform[] t;
+    public Vector3[] velocity;
+
+    void Update()
+    {
+        // velocity must have at least as many entries as t.
+        for (int i = 0; i < t.Length; i++)
+        {
+            t[i].Rotate(velocity[i] * Time.deltaTime);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// This declares no members; it only derives from iMonoBehaviour.
+/// </summary>
+public class BouncingObject : iMonoBehaviour
+{
+}

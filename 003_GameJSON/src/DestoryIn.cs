@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DestoryIn : MonoBehaviour {
+	public float destroyInSecond;
+	// Use this for initialization
+	void Start () {
+		Destroy (this.gameObject, destroyInSecond);
+	}
+	
+}

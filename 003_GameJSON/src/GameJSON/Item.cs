@@ -1,0 +1,9 @@
+namespace GameJSON
+{
+	public class Item
+	{
+		public int itemId;
+
+		public int amount;
+	}
+}

@@ -1,0 +1,7 @@
+namespace GameJSON
+{
+	public class LeaderSkill
+	{
+		public int skillId;
+	}
+}

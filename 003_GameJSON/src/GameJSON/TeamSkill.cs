@@ -1,0 +1,13 @@
+namespace GameJSON
+{
+	public class TeamSkill
+	{
+		public int skillId;
+
+		public int type;
+
+		public string[] typeValue;
+
+		public int skillType;
+	}
+}

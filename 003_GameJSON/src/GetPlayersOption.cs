@@ -1,0 +1,6 @@
+public enum GetPlayersOption
+{
+    None = 0,
+    IsReverse = 1,
+    ExcludeLeaderHelper = 2
+}

@@ -1,0 +1,4 @@
+public interface IMPNetworkEventListener
+{
+    bool OnEventHandler(byte eventCode, object content, int senderId);
+}

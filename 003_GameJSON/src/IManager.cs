@@ -1,0 +1,11 @@
+using System;
+
+public interface IManager
+{
+    void Init();
+    void MUpdate(float deltaTime);
+    void SaveAllToDisk();
+    void LoadAllFromDisk();
+    MainController.Flag GetFlag();
+    Type ClassType();
+}

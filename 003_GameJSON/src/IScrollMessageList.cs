@@ -1,0 +1,4 @@
+public interface IScrollMessageList
+{
+    bool IsScrolling();
+}

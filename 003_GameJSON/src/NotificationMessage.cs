@@ -1,0 +1,30 @@
+using System;
+using AndroidNoticaitonListener;
+
+public class NotificationMessage
+{
+	public enum Type
+	{
+		NONE,
+		MAIL
+	}
+
+	public NotificationMessage.Type type;
+
+	public string messageBody = string.Empty;
+
+	public NotificationMessage(NMessage nMessage)
+	{
+		this.messageBody = nMessage.alert;
+		int num = 0;
+		int.TryParse(nMessage.alertType, out num);
+		if (num == 1)
+		{
+			this.type = NotificationMessage.Type.MAIL;
+		}
+		else
+		{
+			this.type = NotificationMessage.Type.NONE;
+		}
+	}
+}

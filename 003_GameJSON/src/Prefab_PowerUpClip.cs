@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Prefab_PowerUpClip : ContainerObject
+{
+
+}

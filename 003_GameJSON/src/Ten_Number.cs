@@ -1,0 +1,10 @@
+public class Ten_Number : UnityEngine.MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+}
