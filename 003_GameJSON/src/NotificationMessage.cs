@@ -1,5 +1,5 @@
 using System;
-using AndroidNoticaitonListener;
+using static AndroidNoticaitonListener;
 
 public class NotificationMessage
 {
