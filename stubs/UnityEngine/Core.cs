@@ -203,5 +203,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 }

@@ -34,6 +34,7 @@ namespace UnityEngine
 			EngineLoop.ScheduleDestroy(obj, Time.time + t);
 		}
 		public static void DestroyImmediate(Object obj) { EngineLoop.DestroyNow(obj); }
+		public static void DestroyObject(Object obj) { Destroy(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;

@@ -1,0 +1,6 @@
+/// <summary>An enemy of a floor's wave.</summary>
+public class Enemy
+{
+	public int monsterId;
+	public int HP;
+}

@@ -1,0 +1,8 @@
+/// <summary>What a list's filter works on.</summary>
+public class FilterObject
+{
+	public enum Type
+	{
+		CARD
+	}
+}

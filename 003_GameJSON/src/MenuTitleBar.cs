@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The bar at the top of a view: its title, which a tap sends the list to its top, and an
+/// optional button on the right.
+/// </summary>
+public class MenuTitleBar : MonoBehaviour
+{
+	public enum ButtonType
+	{
+		LIST
+	}
+
+	public TextMesh title_TM;
+	public Button goTopButton;
+	public Button rightButton;
+	public TextMesh rightButton_TM;
+
+	private void Awake()
+	{
+		goTopButton = _CreateButton("Title", new Vector3(0f, 0f, -5f), 640f);
+		title_TM = goTopButton.gameObject.AddComponent<TextMesh>();
+		rightButton = _CreateButton("RightButton", new Vector3(500f, 0f, -10f), 140f);
+		rightButton_TM = rightButton.gameObject.AddComponent<TextMesh>();
+		rightButton.gameObject.SetActive(false);
+	}
+
+	private Button _CreateButton(string name, Vector3 position, float width)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = transform;
+		go.transform.localPosition = position;
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.size = new Vector3(width, 80f, 0f);
+		box.center = new Vector3(width / 2f, -40f, 0f);
+		return go.AddComponent<Button>();
+	}
+
+	public void SetTitle(string title)
+	{
+		title_TM.text = title;
+	}
+
+	public void SetGoTopAction(Action action)
+	{
+		goTopButton.CleanTap();
+		goTopButton.onTap += action;
+	}
+
+	public void EnableButton(string title, ButtonType type, Action action, int iconId)
+	{
+		rightButton.gameObject.SetActive(true);
+		rightButton_TM.text = title;
+		rightButton.CleanTap();
+		rightButton.onTap += action;
+	}
+
+	public void SetButtonTitle(string title)
+	{
+		rightButton_TM.text = title;
+	}
+}

@@ -1,0 +1,13 @@
+namespace TOS
+{
+	/// <summary>What a reward gives.</summary>
+	public enum RewardType
+	{
+		ITEM,
+		CARD,
+		MIXED_LUCKYDRAW,
+		RUNE_CUSTOM,
+		RUNE_INVENTORY,
+		RUNE_ESSENCE
+	}
+}

@@ -1,0 +1,10 @@
+namespace TOS
+{
+	/// <summary>The menu's sound effects.</summary>
+	public enum SfxId
+	{
+		MENUOPTION_CLICK,
+		BACK_PRESS,
+		MENUITEM_BLOCK
+	}
+}

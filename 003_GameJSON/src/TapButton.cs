@@ -1,0 +1,4 @@
+/// <summary>A plain tap area with no look of its own.</summary>
+public class TapButton : Button
+{
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+/// <summary>Touches anywhere on the screen, for whoever follows a drag.</summary>
+public static class iTouch
+{
+	public static Action<Vector2> onGlobalFingerMove;
+	public static Action onGlobalFingerUp;
+
+	public static void FingerMove(Vector2 position)
+	{
+		if (onGlobalFingerMove != null)
+		{
+			onGlobalFingerMove(position);
+		}
+	}
+
+	public static void FingerUp()
+	{
+		if (onGlobalFingerUp != null)
+		{
+			onGlobalFingerUp();
+		}
+	}
+}
