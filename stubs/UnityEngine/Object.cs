@@ -12,6 +12,7 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		public HideFlags hideFlags;
 		internal bool destroyed;
 
 		public static bool operator ==(Object a, Object b)
