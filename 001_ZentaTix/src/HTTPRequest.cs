@@ -167,7 +167,7 @@ public class HTTPRequest : MonoBehaviour
 		while (www.isDone == false && www.error == null && counter < timeout)
 		{
 			counter += Time.deltaTime;
-			yield return www;
+			yield return null;
 		}
 
 		CancelInvoke("Waiting");
