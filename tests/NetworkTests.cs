@@ -86,4 +86,35 @@ public class NetworkTests : EngineTest
 		}
 		finally { silent.Stop(); }
 	}
+
+	[Fact]
+	public void GetConfig_KeepsTheDefaultsOfOmittedFields()
+	{
+		server.config["sample_percentage"] = 12.5;
+		bool done = false;
+		Game.GetConfig(() => done = true);
+		RunUntil(() => done);
+		Assert.Equal(server.baseURL, Game.serverConfig.api_url);
+		Assert.Equal(12.5f, Game.serverConfig.sample_percentage);
+		Assert.Equal(30, Game.serverConfig.ac_count);
+		Assert.True(Game.serverConfig.isUseLocalTranslation);
+	}
+
+	[Fact]
+	public void Login_LoadsARegisteredUser_AndForgetsAnUnknownOne()
+	{
+		int done = 0;
+		Game.Register(() => done++);
+		RunUntil(() => done == 1);
+		int uid = PlayerPrefs.GetInt("GAME_LOCAL_USER");
+		Game.Login(() => done++);
+		RunUntil(() => done == 2);
+		Assert.Equal(uid, Game.runtimeData.user.uid);
+		Assert.NotEqual(string.Empty, PlayerPrefs.GetString("GAME_SESSION"));
+
+		PlayerPrefs.SetInt("GAME_LOCAL_USER", uid + 1);
+		Game.Login(() => done++);
+		RunUntil(() => done == 3);
+		Assert.False(Game.localUserExists);
+	}
 }

@@ -6,4 +6,92 @@ using UnityEngine;
 /// </summary>
 public class Game
 {
+	/// <summary>
+	/// The session's shared state; Login puts the logged-in user in it.
+	/// </summary>
+	public static RuntimeData runtimeData = new RuntimeData();
+
+	/// <summary>
+	/// The server's config from GetConfig; its defaults until that reply comes.
+	/// </summary>
+	public static GameJSON.Config serverConfig = new GameJSON.Config();
+
+	/// <summary>
+	/// True once this device has a registered user, whose uid is kept in GAME_LOCAL_USER.
+	/// </summary>
+	public static bool localUserExists
+	{
+		get { return PlayerPrefs.GetInt("GAME_LOCAL_USER", 0) > 0; }
+	}
+
+	/// <summary>
+	/// Gets the server's config into serverConfig (fields the reply omits keep their defaults), then
+	/// runs the callback.
+	/// </summary>
+	public static void GetConfig(Action callback)
+	{
+		_Send("config", "GET", null, delegate(string reply) {
+			serverConfig = LitJson.JsonMapper.ToObject<GameJSON.Config>(reply);
+		}, callback);
+	}
+
+	/// <summary>
+	/// Makes a new user on the server and keeps its uid as the local user, then runs the callback.
+	/// Login loads the user afterwards.
+	/// </summary>
+	public static void Register(Action callback)
+	{
+		_Send("user/register", "POST", null, delegate(string reply) {
+			PlayerPrefs.SetInt("GAME_LOCAL_USER", LitJson.JsonMapper.ToObject<GameJSON.Register>(reply).data.uid);
+			PlayerPrefs.Save();
+		}, callback);
+	}
+
+	/// <summary>
+	/// Logs the local user in: the reply's user goes to runtimeData.user, its session and level/exp
+	/// to the player prefs that HTTPRequest signs later requests with. A reply without a user (an
+	/// unknown uid) forgets the local user, so the start registers a new one. Then runs the callback.
+	/// </summary>
+	public static void Login(Action callback)
+	{
+		var getParam = new System.Collections.Generic.Dictionary<string, object> { { "uid", PlayerPrefs.GetInt("GAME_LOCAL_USER", 0) } };
+		_Send("user/login", "GET", getParam, delegate(string reply) {
+			GameJSON.Login.Data data = LitJson.JsonMapper.ToObject<GameJSON.Login>(reply).data;
+			if (data.user == null)
+			{
+				Watchdog.LogError("[Game] Login: " + data.error_message);
+				PlayerPrefs.DeleteKey("GAME_LOCAL_USER");
+				PlayerPrefs.DeleteKey("GAME_SESSION");
+				PlayerPrefs.DeleteKey("GAME_USER_JSON");
+			}
+			else
+			{
+				runtimeData.user = data.user;
+				PlayerPrefs.SetString("GAME_SESSION", data.session);
+				PlayerPrefs.SetString("GAME_USER_JSON", "level=" + data.user.level + ";exp=" + data.user.exp);
+			}
+			PlayerPrefs.Save();
+		}, callback);
+	}
+
+	/// <summary>
+	/// Sends one request to the game server through HTTPRequest, stamped with the time. A reply goes
+	/// to onReply; a failed request (no server, timeout) is logged. Either way the callback runs
+	/// next, so the start goes on.
+	/// </summary>
+	static void _Send(string path, string method, System.Collections.Generic.Dictionary<string, object> getParam, Action<string> onReply, Action callback)
+	{
+		if (getParam == null) getParam = new System.Collections.Generic.Dictionary<string, object>();
+		getParam["timestamp"] = Watchdog.GetTimeStamp();
+		URLRequest request = new URLRequest(global::Config.serverURL, path, getParam, method == "POST" ? new System.Collections.Generic.Dictionary<string, object>() : null,
+			delegate(URLRequest done) {
+				onReply(done.RespondText);
+				if (callback != null) callback();
+			},
+			delegate(URLRequest failed) {
+				Watchdog.LogError("[Game] " + path + " failed: " + failed.RespondCode + " " + failed.error);
+				if (callback != null) callback();
+			});
+		HTTPRequest.Send(request, method);
+	}
 }

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Core.JSON;
-using Game.RatioVideo;
-using Game.UI;
 using UnityEngine;
 
 
