@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// Shows one card frame effect, chosen by index into VFX, VFXMaterial and cardEffectList. The

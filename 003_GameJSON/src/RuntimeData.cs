@@ -8,4 +8,6 @@ public class RuntimeData
 	public bool inGamePlay;
 	public bool isMultiplayCoopMode;
 	public float bootLoadingTime;
+	/// <summary>The features turned off on this client (FeaturesComm's names); empty turns none off.</summary>
+	public System.Collections.Generic.List<string> featuresLimitedList = new System.Collections.Generic.List<string>();
 }

@@ -20,6 +20,7 @@ public class ScrollingMessageData
 		this._isRead = false;
 		this._viewIndex = viewIndex;
 		this._url = url;
+		this._messages = new List<string>(message.Split('\n'));
 	}
 
 	public string message

@@ -53,6 +53,9 @@ namespace UnityEngine
 		public static int targetFrameRate = -1;
 		public static ThreadPriority backgroundLoadingPriority = ThreadPriority.Normal;
 		public static void LoadLevel(string name) { EngineLoop.LoadLevel(name, false); }
+		/// <summary>A scene's index is its place in the order the host registered the scenes.</summary>
+		public static int loadedLevel { get { return EngineLoop.SceneIndex(loadedLevelName); } }
+		public static void LoadLevel(int index) { EngineLoop.LoadLevel(EngineLoop.SceneName(index), false); }
 		public static void LoadLevelAdditive(string name) { EngineLoop.LoadLevel(name, true); }
 		public static void LoadLevelAdditiveAsync(string name) { EngineLoop.LoadLevel(name, true); }
 		public static void OpenURL(string url) { Debug.Log("[OpenURL] " + url); }
@@ -152,8 +155,9 @@ namespace UnityEngine
 		/// <summary>The texture slots the material's shader has.</summary>
 		public readonly HashSet<string> properties = new HashSet<string> { "_MainTex", "_AlphaTex" };
 		public Color color = Color.white;
+		public Shader shader = new Shader("Diffuse");
 		public Material() { name = "Material"; }
-		public Material(Material source) { name = source.name; color = source.color; }
+		public Material(Material source) { name = source.name; color = source.color; shader = source.shader; }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public bool HasProperty(string property) { return properties.Contains(property); }
 		public Texture GetTexture(string property) { return textures.TryGetValue(property, out Texture t) ? t : null; }

@@ -22,6 +22,8 @@ namespace UnityEngine
 
 		/// <summary>The host registers how each scene it can load by name is built.</summary>
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
+		internal static int SceneIndex(string name) { return scenes.Keys.ToList().IndexOf(name); }
+		internal static string SceneName(int index) { return scenes.Keys.ElementAt(index); }
 
 		/// <summary>Runs one frame: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, then
 		/// the destroys and scene loads that are due.</summary>

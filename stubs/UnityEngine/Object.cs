@@ -42,6 +42,14 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+		/// <summary>The copy goes under parent, keeping its local position, rotation and scale.</summary>
+		public static T Instantiate<T>(T original, Transform parent) where T : Object
+		{
+			T copy = Instantiate(original);
+			Transform t = copy is GameObject go ? go.transform : (copy as Component)?.transform;
+			if (t != null) t.SetParent(parent, false);
+			return copy;
+		}
 		public static Object Instantiate(Object original)
 		{
 			if (original is GameObject go) return Prefab.Clone(go);

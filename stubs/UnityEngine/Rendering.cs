@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine's Shader and Mesh, as the game's effects call them: a shader is
+// known by its name, a mesh keeps its texture coordinates.
+namespace UnityEngine
+{
+	public class Shader : Object
+	{
+		public Shader(string name) { this.name = name; }
+	}
+
+	public class Mesh : Object
+	{
+		public Vector2[] uv = new Vector2[0];
+	}
+}

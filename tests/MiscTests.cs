@@ -1,0 +1,74 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The small pieces brought in with issue 7: data classes, feature switches and effects.</summary>
+public class MiscTests : EngineTest
+{
+	[Fact]
+	public void ScrollingMessageData_GetNextLine_CyclesThroughTheMessageLines()
+	{
+		var data = new ScrollingMessageData("first\nsecond\nthird", 0, 10, 0, "");
+		Assert.Equal("second", data.GetNextLine());
+		Assert.Equal("third", data.GetNextLine());
+		Assert.Equal("first", data.GetNextLine());
+	}
+
+	[Fact]
+	public void Redeem_DL_ReadsCampaignChannelAndRedeem_AndFailsWithoutRedeem()
+	{
+		Redeem_DL ok = Redeem_DL.Create(new DeepLinkData("?Campaign=spring&channel=line&redeem=AB12"), out bool success);
+		Assert.True(success);
+		Assert.Equal(new[] { "spring", "line", "AB12" }, ok.Data);
+
+		Redeem_DL.Create(new DeepLinkData("?campaign=spring&channel=line"), out success);
+		Assert.False(success);
+	}
+
+	[Fact]
+	public void FeaturesComm_FiltersOnlyTheLimitedFeatures()
+	{
+		Game.runtimeData.featuresLimitedList.Add("screen_record");
+		try
+		{
+			Assert.True(FeaturesComm.isFeaturesFiltered(FeaturesComm.FeaturersEnum.SCREEN_RECORD));
+			Assert.False(FeaturesComm.isFeaturesFiltered(FeaturesComm.FeaturersEnum.FACE_CAMERA_RECORD));
+		}
+		finally { Game.runtimeData.featuresLimitedList.Clear(); }
+	}
+
+	[Fact]
+	public void FadeAnimation_FadesTheSpriteInAndStops()
+	{
+		var go = new GameObject("fade");
+		var sprite = go.AddComponent<tk2dSprite>();
+		var fade = go.AddComponent<FadeAnimation>();
+		fade.tk2ds = sprite;
+		EngineLoop.RunSeconds(0.5f);
+		Assert.InRange(sprite.color.a, 0.4f, 0.6f);
+		EngineLoop.RunSeconds(0.6f);
+		Assert.Equal(1f, sprite.color.a);
+		Assert.False(fade.enabled);
+	}
+
+	[Fact]
+	public void CardVFXManager_SetUp_ClonesTheBackgroundIntoTheEffect_AndCloseHidesIt()
+	{
+		var manager = new GameObject("card").AddComponent<CardVFXManager>();
+		manager.VFX = new[] { new GameObject("vfx0"), new GameObject("vfx1"), new GameObject("vfx2") };
+		manager.VFXMaterial = new[] { new Material(), new Material(), new Material { name = "glow" } };
+		var background = new GameObject("frame");
+		background.AddComponent<MeshRenderer>();
+		background.AddComponent<tk2dSlicedSprite>();
+		manager.cardBackground_GOs = new[] { background };
+		manager.light_GO = new GameObject("light");
+
+		manager.SetUp(2);
+		Transform clone = manager.VFX[2].transform.GetChild(0);
+		Assert.Equal("glow", clone.GetComponent<MeshRenderer>().material.name);
+		Assert.True(clone.GetComponent<tk2dSlicedSprite>().isPrivateMaterial);
+		Assert.True(manager.VFX[2].activeSelf && manager.light_GO.activeSelf);
+
+		manager.Close();
+		Assert.False(manager.VFX[2].activeSelf || manager.light_GO.activeSelf);
+	}
+}
