@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 public delegate void VoidDelegateTInt(Transform t, int i);
 /// <summary>
