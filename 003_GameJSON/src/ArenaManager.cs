@@ -5,6 +5,7 @@ public class ArenaManager
 
 	public bool isArenaGamePlay;
 	public bool isArenaDanGamePlay;
+	public bool isEnabled;
 
 	public static ArenaManager GetInstance()
 	{

@@ -94,4 +94,114 @@ public class Game
 			});
 		HTTPRequest.Send(request, method);
 	}
+
+	/// <summary>
+	/// The player's settings on this device.
+	/// </summary>
+	public class Config
+	{
+		/// <summary>High performance runs the game at 60 frames a second instead of 30.</summary>
+		public static bool gamePerformance
+		{
+			get { return PlayerPrefs.GetInt("GAME_PERFORMANCE", 0) == 1; }
+			set { PlayerPrefs.SetInt("GAME_PERFORMANCE", value ? 1 : 0); PlayerPrefs.Save(); }
+		}
+	}
+
+	/// <summary>The game's static data.</summary>
+	public static Database database = new Database();
+
+	/// <summary>True when an interrupted match waits to be restored (GAME_RESTORE_ON_RESUME).</summary>
+	public static bool restoreOnResume = false;
+
+	/// <summary>True when the floor of an interrupted match is ready to be played again.</summary>
+	public static bool floorDataReady = false;
+
+	/// <summary>The inventory's filter, as the player left it.</summary>
+	public static int filterSetting = 0;
+
+	/// <summary>The helper chosen for the next stage instead of the server's, and whether it is fixed.</summary>
+	public static object overrideHelper;
+	public static bool overrideHelperFixed;
+
+	/// <summary>True while the game waits for the server.</summary>
+	public static bool networkWaiting = false;
+
+	/// <summary>True until the first start has run its first-install actions (GAME_INSTALLED).</summary>
+	public static bool isFirstInstall
+	{
+		get { return !PlayerPrefs.HasKey("GAME_INSTALLED"); }
+		set
+		{
+			if (value) PlayerPrefs.DeleteKey("GAME_INSTALLED");
+			else PlayerPrefs.SetInt("GAME_INSTALLED", 1);
+			PlayerPrefs.Save();
+		}
+	}
+
+	/// <summary>
+	/// Sets the game's state up afresh for a start: new static data, and the restore flag as saved.
+	/// </summary>
+	public static void Rebuild()
+	{
+		database = new Database();
+		restoreOnResume = IMPlayerPrefManager.GetInt("GAME_RESTORE_ON_RESUME", 0) == 1;
+		floorDataReady = false;
+	}
+
+	public static void RestoreFilterSetting()
+	{
+		filterSetting = PlayerPrefs.GetInt("GAME_FILTER_SETTING", 0);
+	}
+
+	public static void SetOverrideHelper(object helper, bool isFixed, bool reset)
+	{
+		overrideHelper = helper;
+		overrideHelperFixed = isFixed;
+	}
+
+	public static void RunAction(Action action)
+	{
+		if (action != null)
+		{
+			action();
+		}
+	}
+
+	/// <summary>The menus show the player's new info.</summary>
+	public static void UserInfoUpdated()
+	{
+		MenuLayer.GetInstance().ReloadUserInfo();
+	}
+
+	public static void NetworkWaiting()
+	{
+		networkWaiting = true;
+	}
+
+	public static void NetworkCompleted()
+	{
+		networkWaiting = false;
+	}
+
+	public static void RegisterForRemoteNotifcation()
+	{
+		NativePlugins.RegisterForRemoteNotification();
+	}
+
+	/// <summary>
+	/// Opens the view a notification's deep link names, by its ViewIndex name or number.
+	/// </summary>
+	public static void HandleOneSignalDeeplink(string key, string value)
+	{
+		ViewIndex index;
+		if (Enum.TryParse(value, out index))
+		{
+			ViewController.SwitchView(index, null, null);
+		}
+		else
+		{
+			Watchdog.LogWarning("[Game] deeplink " + key + ": no view " + value);
+		}
+	}
 }

@@ -43,13 +43,15 @@ namespace UnityEngine
 		}
 		public static void RunFrames(int count) { for (int i = 0; i < count; i++) RunFrame(); }
 		public static void RunSeconds(float seconds) { RunFrames(Mathf.CeilToInt(seconds / Step)); }
+		/// <summary>Coroutines still running (a request waiting for its reply, a view entering).</summary>
+		public static int coroutineCount { get { return coroutines.Count; } }
 
 		/// <summary>Destroys every object and forgets all state, as a fresh start of the player.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in GameObject.all.ToArray()) if (go.transform.parent == null) DestroyNow(go);
 			GameObject.all.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); pendingLoads.Clear();
-			Time.time = 0f; Time.frameCount = 0;
+			Time.time = 0f; Time.frameCount = 0; Input.Reset();
 		}
 
 		static IEnumerable<Behaviour> Live()

@@ -61,6 +61,10 @@ namespace UnityEngine
 		}
 
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return GameObject.all.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+		}
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach (GameObject go in GameObject.all.ToArray())

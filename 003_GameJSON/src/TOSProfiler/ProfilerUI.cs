@@ -1,4 +1,3 @@
-using UI.CullingUI;
 using UnityEngine;
 
 namespace TOSProfiler

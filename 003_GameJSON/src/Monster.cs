@@ -1,0 +1,6 @@
+/// <summary>
+/// A monster of the game's data.
+/// </summary>
+public class Monster
+{
+}
