@@ -58,12 +58,12 @@ public static class Host
 	{
 		string last = null;
 		int same = 0;
-		for (int i = 0; i < 1000 && (same < 25 || EngineLoop.coroutineCount > 0); i++)
+		for (int i = 0; i < 1000 && same < 25; i++)
 		{
 			EngineLoop.RunFrame();
 			Thread.Sleep(5);
 			string now = ScreenText();
-			same = now == last ? same + 1 : 0;
+			same = now == last && EngineLoop.coroutineCount == 0 ? same + 1 : 0;
 			last = now;
 		}
 	}

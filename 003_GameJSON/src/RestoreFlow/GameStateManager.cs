@@ -19,7 +19,10 @@ namespace RestoreFlow
 			}
 		}
 
-		/// <summary>Reads the saved match into RestoreGameplay; false when it can't be read.</summary>
+		/// <summary>
+		/// Reads the saved match into RestoreGameplay. Data that can't be read is dropped with the
+		/// restore flag, and the answer is false.
+		/// </summary>
 		public static bool Restore()
 		{
 			int floor = -1, wave = -1;
@@ -31,6 +34,8 @@ namespace RestoreFlow
 			}
 			if (floor < 0 || wave < 0)
 			{
+				Clear();
+				Game.restoreOnResume = false;
 				return false;
 			}
 			RestoreGameplay.floorId = floor;
