@@ -34,11 +34,6 @@ public class DialogBuilder
 		this.message = message;
 	}
 
-	public void AddSubView(GameObject subView)
-	{
-		AddLinearSubView_V(subView, null);
-	}
-
 	/// <summary>A sub view below the ones before it; a tap on it runs the action.</summary>
 	public void AddLinearSubView_V(GameObject subView, Action onTap, bool isFirst = false)
 	{

@@ -17,11 +17,6 @@ public class TipsManager
 		return _instance;
 	}
 
-	public int count
-	{
-		get { return _tips.Count; }
-	}
-
 	public void Reset()
 	{
 		_tips.Clear();

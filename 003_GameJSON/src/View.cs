@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -7,21 +6,9 @@ using UnityEngine;
 /// </summary>
 public class View : MonoBehaviour
 {
-	/// <summary>What a switch hands to the next view: named parameters.</summary>
+	/// <summary>What a switch hands to the next view.</summary>
 	public class ViewData
 	{
-		private Dictionary<string, object> _params = new Dictionary<string, object>();
-
-		public T paramObject<T>(string key)
-		{
-			object value;
-			return _params.TryGetValue(key, out value) ? (T)value : default(T);
-		}
-
-		public void setParamObject(string key, object value)
-		{
-			_params[key] = value;
-		}
 	}
 
 	public ViewIndex viewIdentifier;

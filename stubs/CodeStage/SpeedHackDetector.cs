@@ -8,12 +8,10 @@ namespace CodeStage.AntiCheat.Detectors
 	public static class SpeedHackDetector
 	{
 		public static Action onDetection { get; private set; }
-		public static bool isRunning { get; private set; }
 
 		public static void StartDetection(Action callback)
 		{
 			onDetection = callback;
-			isRunning = true;
 		}
 	}
 }

@@ -7,11 +7,8 @@ namespace Facebook.Unity
 {
 	public static class FB
 	{
-		public static bool IsInitialized { get; private set; }
-
 		public static void Init(Action onInitComplete)
 		{
-			IsInitialized = true;
 			if (onInitComplete != null) onInitComplete();
 		}
 

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace Firebase
 {
-	public enum DependencyStatus { Available, UnavailableDisabled, UnavailableInvalid, UnavailableMissing, UnavailablePermission, UnavailableUpdating, UnavailableUpdaterequired, UnavailableOther }
+	public enum DependencyStatus { Available, UnavailableOther }
 
 	public static class FirebaseApp
 	{
@@ -47,7 +47,7 @@ namespace Firebase.Messaging
 	{
 		public static event EventHandler<MessageReceivedEventArgs> MessageReceived;
 		public static event EventHandler<TokenReceivedEventArgs> TokenReceived;
-		public static readonly List<string> topics = new List<string>();
+		static readonly List<string> topics = new List<string>();
 
 		public static void Subscribe(string topic) { if (!topics.Contains(topic)) topics.Add(topic); }
 

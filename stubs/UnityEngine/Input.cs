@@ -22,7 +22,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == downFrame; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.frameCount == upFrame; }
 		public static bool GetMouseButton(int button) { return button == 0 && Time.frameCount >= downFrame && Time.frameCount < upFrame; }
-		public static int touchCount { get { return GetMouseButton(0) || GetMouseButtonUp(0) ? 1 : 0; } }
 	}
 
 	public struct Ray
@@ -44,9 +43,7 @@ namespace UnityEngine
 	/// position, the screen's width in proportion, looking along +z.</summary>
 	public partial class Camera
 	{
-		public bool orthographic = true;
 		public float orthographicSize = Screen.height / 2f;
-		public float nearClipPlane = 0.3f, farClipPlane = 1000f;
 		public int pixelWidth { get { return Screen.width; } }
 		public int pixelHeight { get { return Screen.height; } }
 		float unitsPerPixel { get { return 2f * orthographicSize / pixelHeight; } }
@@ -90,6 +87,5 @@ namespace UnityEngine
 			}
 			return hit.collider != null;
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, Mathf.Infinity, ~0); }
 	}
 }

@@ -47,7 +47,6 @@ namespace UnityEngine
 			Object asset = Load(path);
 			return asset != null && type.IsInstanceOfType(asset) ? asset : null;
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
 		public static void UnloadAsset(Object asset)
 		{
