@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Follows the application's life: started afresh, or restored into an interrupted match. It lives
-/// across scene loads.
+/// across scene loads; its creation starts the "AppLaunch" timer that the boot reads when done.
 /// </summary>
 public class MainController : MonoBehaviour
 {
@@ -20,6 +20,7 @@ public class MainController : MonoBehaviour
 	{
 		if (_instance == null)
 		{
+			Watchdog.SetTimer("AppLaunch");
 			_instance = new GameObject("[MainController]").AddComponent<MainController>();
 			DontDestroyOnLoad(_instance.gameObject);
 		}
