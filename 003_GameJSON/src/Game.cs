@@ -104,7 +104,11 @@ public class Game
 		public static bool gamePerformance
 		{
 			get { return PlayerPrefs.GetInt("GAME_PERFORMANCE", 0) == 1; }
-			set { PlayerPrefs.SetInt("GAME_PERFORMANCE", value ? 1 : 0); PlayerPrefs.Save(); }
+			set
+			{
+				PlayerPrefs.SetInt("GAME_PERFORMANCE", value ? 1 : 0);
+				PlayerPrefs.Save();
+			}
 		}
 	}
 
@@ -133,8 +137,14 @@ public class Game
 		get { return !PlayerPrefs.HasKey("GAME_INSTALLED"); }
 		set
 		{
-			if (value) PlayerPrefs.DeleteKey("GAME_INSTALLED");
-			else PlayerPrefs.SetInt("GAME_INSTALLED", 1);
+			if (value)
+			{
+				PlayerPrefs.DeleteKey("GAME_INSTALLED");
+			}
+			else
+			{
+				PlayerPrefs.SetInt("GAME_INSTALLED", 1);
+			}
 			PlayerPrefs.Save();
 		}
 	}

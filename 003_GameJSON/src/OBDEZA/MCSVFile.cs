@@ -23,22 +23,29 @@ namespace OBDEZA
 			for (int i = 0; i < text.Length; i++)
 			{
 				char c = text[i];
-				if (quoted)
+				if (quoted && c == '"' && i + 1 < text.Length && text[i + 1] == '"')
 				{
-					if (c == '"' && i + 1 < text.Length && text[i + 1] == '"') { cell.Append('"'); i++; }
-					else if (c == '"') quoted = false;
-					else cell.Append(c);
+					cell.Append('"');
+					i++;
 				}
-				else if (c == '"') quoted = true;
-				else if (c == ',') { row.Add(cell.ToString()); cell.Clear(); }
-				else if (c == '\n')
+				else if (c == '"')
+				{
+					quoted = !quoted;
+				}
+				else if (quoted || (c != ',' && c != '\n'))
+				{
+					cell.Append(c);
+				}
+				else
 				{
 					row.Add(cell.ToString().TrimEnd('\r'));
 					cell.Clear();
-					file._rows.Add(row.ToArray());
-					row.Clear();
+					if (c == '\n')
+					{
+						file._rows.Add(row.ToArray());
+						row.Clear();
+					}
 				}
-				else cell.Append(c);
 			}
 			row.Add(cell.ToString());
 			file._rows.Add(row.ToArray());
@@ -66,7 +73,10 @@ namespace OBDEZA
 				for (int r = 0; r < rows; r++)
 				{
 					string[] row = new string[reader.ReadInt32()];
-					for (int c = 0; c < row.Length; c++) row[c] = reader.ReadString();
+					for (int c = 0; c < row.Length; c++)
+					{
+						row[c] = reader.ReadString();
+					}
 					file._rows.Add(row);
 				}
 			}

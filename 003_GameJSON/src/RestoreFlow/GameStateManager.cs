@@ -29,8 +29,14 @@ namespace RestoreFlow
 			foreach (string pair in UnityEngine.PlayerPrefs.GetString("GAME_RESTORE_DATA").Split(';'))
 			{
 				string[] kv = pair.Split('=');
-				if (kv.Length == 2 && kv[0] == "floor") int.TryParse(kv[1], out floor);
-				if (kv.Length == 2 && kv[0] == "wave") int.TryParse(kv[1], out wave);
+				if (kv.Length == 2 && kv[0] == "floor")
+				{
+					int.TryParse(kv[1], out floor);
+				}
+				if (kv.Length == 2 && kv[0] == "wave")
+				{
+					int.TryParse(kv[1], out wave);
+				}
 			}
 			if (floor < 0 || wave < 0)
 			{
