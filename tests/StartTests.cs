@@ -63,6 +63,17 @@ public class StartTests : EngineTest
 		Assert.Contains("Welcome back, Player100001! Touch the screen to start", Host.ScreenText());
 	}
 
+	[Fact]
+	public void Landing_WithTheServerDown_SaysSoAndWaitsForAnotherTouch()
+	{
+		PlayerPrefs.SetString("LANG_SELECTED", "LANG_EN");
+		server.Dispose();
+		Host.Launch();
+		Assert.True(Host.Tap("Touch the screen to start"));
+		Assert.False(Game.localUserExists);
+		Assert.Contains("Could not reach the server. Touch to try again", Host.ScreenText());
+	}
+
 	static void SaveInterruptedMatch(string data)
 	{
 		PlayerPrefs.SetString("LANG_SELECTED", "LANG_EN");
