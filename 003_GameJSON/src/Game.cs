@@ -190,6 +190,18 @@ public class Game
 	}
 
 	/// <summary>
+	/// A push that came while the game runs: its text is shown in a dialog.
+	/// </summary>
+	public static void ReceivedRemoteNotification(NotificationMessage message)
+	{
+		Watchdog.Log("[Game] remote notification " + message.type + ": " + message.messageBody);
+		DialogBuilder db = new DialogBuilder();
+		db.SetMessage(message.messageBody);
+		db.AddButton(Locale.t("LABEL_OK"), null);
+		db.Show();
+	}
+
+	/// <summary>
 	/// Opens the view a notification's deep link names, by its ViewIndex name or number.
 	/// </summary>
 	public static void HandleOneSignalDeeplink(string key, string value)
