@@ -33,6 +33,9 @@ public static class Host
 			layer.androidBorder_GO.enabled = false;
 			layer.userInfo_TM = Child(menu, "UserInfo", new Vector3(320f, -40f, 0f)).AddComponent<TextMesh>();
 			new GameObject("Core").AddComponent<Core>().menuCamControl = control;
+			GameObject push = new GameObject("AndroidNotification");
+			push.AddComponent<AndroidNotificationManager>();
+			push.AddComponent<AndroidNoticaitonListener>();
 		});
 	}
 
@@ -138,6 +141,26 @@ public static class Host
 		bool typed = TouchScreenKeyboard.Type(text);
 		Settle();
 		return typed;
+	}
+
+	/// <summary>A push as the OS plug-in delivers it: SendMessage to the notification object.</summary>
+	public static bool Push(string json)
+	{
+		GameObject target = GameObject.Find("AndroidNotification");
+		if (target == null) return false;
+		target.SendMessage("OnPushReceived", json);
+		Settle();
+		return true;
+	}
+
+	/// <summary>The user opens a OneSignal notification whose additional data holds key = value.</summary>
+	public static void Notify(string key, string value)
+	{
+		OneSignalPush.OSNotificationOpenedResult opened = new OneSignalPush.OSNotificationOpenedResult();
+		opened.notification.payload.body = key + "=" + value;
+		opened.notification.payload.additionalData = new Dictionary<string, object> { { key, value } };
+		OneSignalPush.OneSignal.Open(opened);
+		Settle();
 	}
 
 	/// <summary>The device's back key, as the current view hears it.</summary>

@@ -1,6 +1,7 @@
 // The Player: runs the game in the console. It starts the game-server stand-in itself unless
 // one already answers at the server URL, launches the boot scene, prints what is on screen after
-// each input, and reads lines: tap <label>, type <text>, back, wait <seconds>, quit.
+// each input, and reads lines: tap <label>, type <text>, back, push <json>, notify <key> <value>,
+// wait <seconds>, quit.
 using System;
 using System.Net.Sockets;
 using UnityEngine;
@@ -28,8 +29,10 @@ public static class Program
 			else if (command == "tap") { if (!Host.Tap(rest)) Console.WriteLine("(nothing on screen says \"" + rest + "\")"); }
 			else if (command == "type") { if (!Host.Type(rest)) Console.WriteLine("(no keyboard is open)"); }
 			else if (command == "back") Host.Back();
+			else if (command == "push") { if (!Host.Push(rest)) Console.WriteLine("(the game has no notification object yet)"); }
+			else if (command == "notify") { string[] kv = rest.Split(' '); Host.Notify(kv[0], kv.Length > 1 ? kv[1] : string.Empty); }
 			else if (command == "wait") Host.Wait(float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float s) ? s : 1f);
-			else if (command.Length > 0) { Console.WriteLine("commands: tap <label>, type <text>, back, wait <seconds>, quit"); continue; }
+			else if (command.Length > 0) { Console.WriteLine("commands: tap <label>, type <text>, back, push <json>, notify <key> <value>, wait <seconds>, quit"); continue; }
 			Console.WriteLine(Host.ScreenText());
 		}
 		if (own != null) own.Dispose();
