@@ -1,10 +1,26 @@
 using UnityEngine;
 
 /// <summary>
-/// Helpers shared by the menus: the chosen language and the screen's area.
+/// Helpers shared by the menus: the chosen language, the screen's area, the lists' layout, time,
+/// numbers and sort names.
 /// </summary>
 public class Common
 {
+	// The list's areas on the 640 x 960 screen: the drag layer covers it, the canvas holds the rows
+	// below the title bar, the scroll area is where they scroll.
+	public const float LIST_PREFAB_DRAG_X = 0f;
+	public const float LIST_PREFAB_DRAG_Y = 0f;
+	public const float LIST_PREFAB_DRAG_WIDTH = 640f;
+	public const float LIST_PREFAB_DRAG_HEIGHT = 960f;
+	public const float LIST_PREFAB_SCROLL_X = 0f;
+	public const float LIST_PREFAB_SCROLL_Y = 220f;
+	public const float LIST_PREFAB_SCROLL_WIDTH = 640f;
+	public const float LIST_PREFAB_SCROLL_HEIGHT = 540f;
+	public const float LIST_PREFAB_CANVAS_X = 0f;
+	public const float LIST_PREFAB_CANVAS_Y = 100f;
+	public const float LIST_PREFAB_CANVAS_WIDTH = 640f;
+	public const float LIST_PREFAB_CANVAS_HEIGHT = 780f;
+
 	public enum LanguageType
 	{
 		LANG_ZH,
@@ -24,5 +40,22 @@ public class Common
 	{
 		screenWidth = Screen.width;
 		screenHeight = Screen.height;
+	}
+
+	/// <summary>Seconds since 1970 (UTC).</summary>
+	public static int getTimeStamp()
+	{
+		return Watchdog.GetTimeStamp();
+	}
+
+	/// <summary>A number with thousands separators: 12345 gives "12,345".</summary>
+	public static string number(int value)
+	{
+		return value.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public static string GetSortingTypeName(SortType sortType)
+	{
+		return Locale.t("SORT_" + sortType);
 	}
 }

@@ -25,6 +25,14 @@ public class Core : MonoBehaviour
 		coreLoadComplete = true;
 	}
 
+	/// <summary>The day's refresh: logs in again for the day's data, then starts from the landing view.</summary>
+	public static void DailyUpdate(bool force)
+	{
+		Game.Login(delegate() {
+			ViewController.SwitchView(ViewIndex.LANDING_START, null, null);
+		});
+	}
+
 	/// <summary>Enters the match the game logic holds: it shows its floor and wave.</summary>
 	public static void GamePlayEnter()
 	{

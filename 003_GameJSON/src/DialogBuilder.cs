@@ -24,6 +24,17 @@ public class DialogBuilder
 	private TextMesh _progress;
 	private bool _hasProgress;
 
+	public DialogBuilder()
+	{
+	}
+
+	/// <summary>A dialog telling the message, with an OK button that closes it.</summary>
+	public DialogBuilder(string message)
+	{
+		this.message = message;
+		AddButton(Locale.t("LABEL_OK"), null);
+	}
+
 	public void SetTitle(string title, float x = 0f, float y = 0f)
 	{
 		this.title = title;

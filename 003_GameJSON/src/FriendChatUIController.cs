@@ -9,7 +9,6 @@ public class FriendChatUIController : MonoBehaviour
 	public Conversation conversation;
 	public TextMesh title_TM;
 	public TextMesh mails_TM;
-	private Action<Conversation> _onClose;
 
 	public static FriendChatUIController GetInstance(Conversation conversation, Action<Conversation> onClose)
 	{
@@ -22,7 +21,6 @@ public class FriendChatUIController : MonoBehaviour
 			_instance.mails_TM = mails.AddComponent<TextMesh>();
 		}
 		_instance.conversation = conversation;
-		_instance._onClose = onClose;
 		_instance.title_TM.text = conversation.name;
 		_instance.mails_TM.text = string.Join("\n", conversation.mails);
 		return _instance;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -77,9 +79,9 @@ public class Game
 	/// <summary>
 	/// Sends one request to the game server through HTTPRequest, stamped with the time. A reply goes
 	/// to onReply; a failed request (no server, timeout) is logged. Either way the callback runs
-	/// next, so the start goes on.
+	/// next, so the start goes on; a given onFail runs instead of it on a failure.
 	/// </summary>
-	static void _Send(string path, string method, System.Collections.Generic.Dictionary<string, object> getParam, Action<string> onReply, Action callback)
+	static void _Send(string path, string method, System.Collections.Generic.Dictionary<string, object> getParam, Action<string> onReply, Action callback, Action<URLRequest> onFail = null)
 	{
 		if (getParam == null) getParam = new System.Collections.Generic.Dictionary<string, object>();
 		getParam["timestamp"] = Watchdog.GetTimeStamp();
@@ -90,7 +92,8 @@ public class Game
 			},
 			delegate(URLRequest failed) {
 				Watchdog.LogError("[Game] " + path + " failed: " + failed.RespondCode + " " + failed.error);
-				if (callback != null) callback();
+				if (onFail != null) onFail(failed);
+				else if (callback != null) callback();
 			});
 		HTTPRequest.Send(request, method);
 	}
@@ -215,5 +218,143 @@ public class Game
 		{
 			Watchdog.LogWarning("[Game] deeplink " + key + ": no view " + value);
 		}
+	}
+
+	/// <summary>
+	/// Signs the player in to the platform's game service (Game Center) when not yet signed in,
+	/// then runs onSuccess; a refused sign-in says so unless silent.
+	/// </summary>
+	public static void GameCenter_Auth(Action onSuccess, bool silent)
+	{
+		if (Social.localUser.authenticated)
+		{
+			onSuccess();
+			return;
+		}
+		Social.localUser.Authenticate(delegate(bool success) {
+			if (success) onSuccess();
+			else if (!silent) new DialogBuilder(Locale.t("DIALOG_GAMECENTER_FAILED")).Show();
+		});
+	}
+
+	/// <summary>
+	/// Asks the server to send a friend request to uid; a refusal hands its error code on.
+	/// </summary>
+	public static void SendFriendRequest(int uid, Action onSuccess, Action<int> onFail)
+	{
+		var getParam = _UserParam();
+		getParam["target"] = uid;
+		_Send("friend/request", "POST", getParam, delegate(string reply) {
+			onSuccess();
+		}, null, delegate(URLRequest failed) { onFail(failed.RespondCode); });
+	}
+
+	/// <summary>
+	/// Gets the players the user has mail with into runtimeData.mailContacts, then hands them on;
+	/// onFail runs when the request fails.
+	/// </summary>
+	public static void GetMailContactList(Action<List<Helper>> onSuccess, Action onFail)
+	{
+		_Send("mail/contacts", "GET", _UserParam(), delegate(string reply) {
+			runtimeData.mailContacts = LitJson.JsonMapper.ToObject<GameJSON.MailContactList>(reply).data.contacts;
+			onSuccess(runtimeData.mailContacts);
+		}, null, delegate(URLRequest failed) { onFail(); });
+	}
+
+	/// <summary>
+	/// A copy of the contacts in the sort's order: attribute ascending; HP, attack and recovery of
+	/// their card highest first; last online most recent first; friends or guild members first, each
+	/// group most recently online first. Equal ones keep their order; reverse turns the result round.
+	/// </summary>
+	public static List<Helper> SortMailContacts(List<Helper> contacts, SortType sortType, bool reverse)
+	{
+		IEnumerable<Helper> sorted;
+		switch (sortType)
+		{
+			case SortType.ATTRIBUTE: sorted = contacts.OrderBy(h => h.helperCard.attribute); break;
+			case SortType.HP: sorted = contacts.OrderByDescending(h => h.helperCard.hp); break;
+			case SortType.ATTACK: sorted = contacts.OrderByDescending(h => h.helperCard.attack); break;
+			case SortType.RECOVER: sorted = contacts.OrderByDescending(h => h.helperCard.recover); break;
+			case SortType.MAILBOX_FRIENDS_FIRST: sorted = contacts.OrderByDescending(h => h.isFriend).ThenByDescending(h => h.lastLogin); break;
+			case SortType.MAILBOX_GUILD_MEMBERS_FIRST: sorted = contacts.OrderByDescending(h => h.isGuildMember).ThenByDescending(h => h.lastLogin); break;
+			default: sorted = contacts.OrderByDescending(h => h.lastLogin); break;
+		}
+		List<Helper> result = sorted.ToList();
+		if (reverse) result.Reverse();
+		return result;
+	}
+
+	/// <summary>
+	/// The contacts the list's card filter lets through; no filter is set in this code, so all.
+	/// </summary>
+	public static List<Helper> GetFilteredMailContacts(List<Helper> contacts)
+	{
+		return new List<Helper>(contacts);
+	}
+
+	/// <summary>
+	/// The mails between the user and the contacts.
+	/// </summary>
+	public class MailSystem
+	{
+		/// <summary>
+		/// Gets the conversation's mails into it, then hands it on.
+		/// </summary>
+		public static void GetMails(Conversation conversation, Action<Conversation> onSuccess)
+		{
+			var getParam = _UserParam();
+			getParam["conversationId"] = conversation.conversationId;
+			_Send("mail/get", "GET", getParam, delegate(string reply) {
+				conversation.mails = LitJson.JsonMapper.ToObject<GameJSON.MailList>(reply).data.mails;
+				onSuccess(conversation);
+			}, null);
+		}
+	}
+
+	/// <summary>
+	/// Gets the single-player PVE event's reward list and the user's event score into
+	/// SinglePlayerPVEController. A reply with an error (the event is over) runs onClosed; a failed
+	/// request runs onFail.
+	/// </summary>
+	public static void GetSinglePlayerPVERewardList(Action onSuccess, Action onClosed, Action onFail)
+	{
+		_Send("pve/reward/list", "GET", _UserParam(), delegate(string reply) {
+			GameJSON.SinglePlayerPVERewardList list = LitJson.JsonMapper.ToObject<GameJSON.SinglePlayerPVERewardList>(reply);
+			if (!string.IsNullOrEmpty(list.data.error_message))
+			{
+				onClosed();
+				return;
+			}
+			SinglePlayerPVEController.getInstance().SetRewardList(list);
+			onSuccess();
+		}, null, delegate(URLRequest failed) { onFail(); });
+	}
+
+	/// <summary>
+	/// Gets the merchant's merchandise again; the one merchant in this code is the PVE event's.
+	/// </summary>
+	public static void GetMerchandiseList(Action onSuccess, Action onFail)
+	{
+		GetSinglePlayerPVERewardList(onSuccess, onFail, onFail);
+	}
+
+	/// <summary>
+	/// Buys amount of the reward with the event score. A reply with an error (the event is over,
+	/// the reward is gone or the score is short) runs onExpired; a failed request runs onFail.
+	/// </summary>
+	public static void PurchaseSinglePlayerPVEReward(SinglePlayerPVERewardItem reward, Action onSuccess, Action onExpired, Action onFail, int amount)
+	{
+		var getParam = _UserParam();
+		getParam["merchandiseId"] = reward.merchandiseID;
+		getParam["amount"] = amount;
+		_Send("pve/reward/purchase", "POST", getParam, delegate(string reply) {
+			if (!string.IsNullOrEmpty(LitJson.JsonMapper.ToObject<GameJSON.SinglePlayerPVERewardList>(reply).data.error_message)) onExpired();
+			else onSuccess();
+		}, null, delegate(URLRequest failed) { if (onFail != null) onFail(); });
+	}
+
+	static System.Collections.Generic.Dictionary<string, object> _UserParam()
+	{
+		return new System.Collections.Generic.Dictionary<string, object> { { "uid", PlayerPrefs.GetInt("GAME_LOCAL_USER", 0) } };
 	}
 }

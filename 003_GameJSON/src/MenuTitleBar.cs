@@ -19,21 +19,26 @@ public class MenuTitleBar : MonoBehaviour
 
 	private void Awake()
 	{
-		goTopButton = _CreateButton("Title", new Vector3(0f, 0f, -5f), 640f);
-		title_TM = goTopButton.gameObject.AddComponent<TextMesh>();
-		rightButton = _CreateButton("RightButton", new Vector3(500f, 0f, -10f), 140f);
-		rightButton_TM = rightButton.gameObject.AddComponent<TextMesh>();
+		goTopButton = _CreateButton("Title", new Vector3(0f, 0f, -5f), 640f, out title_TM);
+		rightButton = _CreateButton("RightButton", new Vector3(500f, 0f, -10f), 140f, out rightButton_TM);
 		rightButton.gameObject.SetActive(false);
 	}
 
-	private Button _CreateButton(string name, Vector3 position, float width)
+	/// <summary>A button of the bar with its label inside it.</summary>
+	private Button _CreateButton(string name, Vector3 position, float width, out TextMesh label)
 	{
 		GameObject go = new GameObject(name);
+		// ButtonDetection only hits colliders in layers 8 and 9.
+		go.layer = 8;
 		go.transform.parent = transform;
 		go.transform.localPosition = position;
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.size = new Vector3(width, 80f, 0f);
 		box.center = new Vector3(width / 2f, -40f, 0f);
+		GameObject text = new GameObject("Label");
+		text.transform.parent = go.transform;
+		text.transform.localPosition = new Vector3(20f, -40f, -1f);
+		label = text.AddComponent<TextMesh>();
 		return go.AddComponent<Button>();
 	}
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// The player's account as the login reply sends it.
 /// </summary>
@@ -7,4 +9,10 @@ public class User
 	public string name = string.Empty;
 	public int level;
 	public int exp;
+	public int friendsCapacity;
+	public int totalFriends;
+	public List<Helper> friends = new List<Helper>();
+	public Inventory inventory = new Inventory();
+	public Inventory runesInventory = new Inventory();
+	public Inventory runesEssenceInventory = new Inventory();
 }

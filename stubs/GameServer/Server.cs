@@ -30,6 +30,8 @@ namespace GameServer
 		/// <summary>The config route's reply: GameJSON.Config fields by name. Fields left out keep the client's defaults.</summary>
 		public readonly Dictionary<string, object> config = new Dictionary<string, object>();
 		readonly Dictionary<int, Dictionary<string, object>> users = new Dictionary<int, Dictionary<string, object>>();
+		/// <summary>The routes the screens call, with their data.</summary>
+		public readonly ScreenRoutes screens = new ScreenRoutes();
 		readonly HttpListener listener = new HttpListener();
 		int nextUid = 100001;
 
@@ -42,6 +44,7 @@ namespace GameServer
 			routes["config"] = Config;
 			routes["user/register"] = Register;
 			routes["user/login"] = Login;
+			screens.Register(this);
 		}
 
 		public void Start()

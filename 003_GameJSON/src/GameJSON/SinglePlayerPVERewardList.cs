@@ -1,12 +1,11 @@
 namespace GameJSON
 {
 	/// <summary>The pve/reward/list reply: the player's event score and the rewards on offer.</summary>
-	public class SinglePlayerPVERewardList
+	public class SinglePlayerPVERewardList : BaseJson
 	{
 		public Data data;
-		public string error_message;
 
-		public class Data
+		public class Data : BaseData
 		{
 			public int currentScore;
 			public SinglePlayerPVEReward[] rewardList;
