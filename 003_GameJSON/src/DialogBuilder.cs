@@ -24,6 +24,17 @@ public class DialogBuilder
 	private TextMesh _progress;
 	private bool _hasProgress;
 
+	public DialogBuilder()
+	{
+	}
+
+	/// <summary>A dialog telling the message, with an OK button that closes it.</summary>
+	public DialogBuilder(string message)
+	{
+		this.message = message;
+		AddButton(Locale.t("LABEL_OK"), null);
+	}
+
 	public void SetTitle(string title, float x = 0f, float y = 0f)
 	{
 		this.title = title;
@@ -32,6 +43,11 @@ public class DialogBuilder
 	public void SetMessage(string message, float x = 0f, float y = 0f)
 	{
 		this.message = message;
+	}
+
+	public void AddSubView(GameObject subView)
+	{
+		AddLinearSubView_V(subView, null);
 	}
 
 	/// <summary>A sub view below the ones before it; a tap on it runs the action.</summary>
