@@ -71,4 +71,15 @@ public class MiscTests : EngineTest
 		manager.Close();
 		Assert.False(manager.VFX[2].activeSelf || manager.light_GO.activeSelf);
 	}
+
+	[Fact]
+	public void LuckyDrawTokenBox_Setup_ShowsTheTokenCount()
+	{
+		var text = new GameObject("tokens");
+		text.AddComponent<TextMesh>();
+		var box = new GameObject("box").AddComponent<LuckyDrawTokenBox>();
+		box.tokenNum_TC = text.AddComponent<TextContent>();
+		box.Setup(12);
+		Assert.Equal("12", text.GetComponent<TextMesh>().text);
+	}
 }
