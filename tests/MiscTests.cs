@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -81,5 +82,34 @@ public class MiscTests : EngineTest
 		box.tokenNum_TC = text.AddComponent<TextContent>();
 		box.Setup(12);
 		Assert.Equal("12", text.GetComponent<TextMesh>().text);
+	}
+
+	class Stat : ManagedObscuredType<int>
+	{
+		public Stat() : base(10, true) { }
+		protected override int Sum(int a, int b) { return a + b; }
+		protected override int Mul(int a, int b) { return a * b; }
+		public override int Value() { return _oriValue; }
+		public List<int> adds { get { return _addVal; } }
+		public List<int> muls { get { return _mulVal; } }
+		public List<int> abs { get { return _absVal; } }
+	}
+
+	[Fact]
+	public void ManagedObscuredType_FoldsRepeatedKeys_KeepsAbsolutesPerPriority_AndRemovesByKey()
+	{
+		var stat = new Stat();
+		object buff = new object(), other = new object();
+		stat.Add(2, buff); stat.Add(2, buff); stat.Add(3, other);
+		stat.Multiply(3, buff); stat.Multiply(2, buff);
+		stat.SetAbs(5, 1, buff); stat.SetAbs(6, 1, buff); stat.SetAbs(7, 2, buff);
+		Assert.Equal(new[] { 4, 3 }, stat.adds);
+		Assert.Equal(new[] { 6 }, stat.muls);
+		Assert.Equal(new[] { 6, 7 }, stat.abs);
+
+		stat.Remove(buff);
+		Assert.Equal(new[] { 3 }, stat.adds);
+		Assert.Empty(stat.muls);
+		Assert.Equal(new[] { 7 }, stat.abs);
 	}
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CodeStage.AntiCheat.Common;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
