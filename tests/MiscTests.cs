@@ -112,4 +112,28 @@ public class MiscTests : EngineTest
 		Assert.Empty(stat.muls);
 		Assert.Equal(new[] { 7 }, stat.abs);
 	}
+
+	[Fact]
+	public void TowerLight_BlinksEachLightBackAndForth()
+	{
+		var tower = new GameObject("tower").AddComponent<WorldMap_Snow_TowerLight>();
+		tower.litSprite = new[] { new GameObject("lit").AddComponent<tk2dSprite>() };
+		tower.animationDuration = 1f;
+		EngineLoop.RunSeconds(1f);
+		Assert.InRange(tower.litSprite[0].color.a, 0.9f, 1f);
+		EngineLoop.RunSeconds(0.5f);
+		Assert.InRange(tower.litSprite[0].color.a, 0.4f, 0.6f);
+	}
+
+	[Fact]
+	public void Achievement_Icon_OnEnter_SlidesInFromTheLeft()
+	{
+		var icon = new GameObject("icon").AddComponent<Achievement_Icon>();
+		icon.transform.localPosition = new Vector3(100f, 5f, 0f);
+		icon.StorePosition();
+		Assert.Equal(0.3f, icon.OnEnter(0f));
+		Assert.Equal(-540f, icon.transform.localPosition.x);
+		EngineLoop.RunSeconds(0.4f);
+		Assert.Equal(100f, icon.transform.localPosition.x);
+	}
 }

@@ -1,6 +1,8 @@
 // Stand-in for the iTween tweening plug-in: MoveTo over time (keys "x", "y", "z", "time",
-// "delay", "islocal", and "onupdate" / "oncomplete" given as System.Action<object>), Stop and Hash.
-// The move is linear; the tween is a component on the moved object, run by the engine's Update.
+// "delay", "islocal", and "onupdate" / "oncomplete" given as System.Action<object>), ValueTo (keys
+// "from", "to": onupdate gets the float), "looptype" (loop or pingPong: the tween runs until
+// stopped), Stop and Hash. Every ease is linear; the tween is a component on its object, run by the
+// engine's Update.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -9,7 +11,24 @@ public class iTween : MonoBehaviour
 {
 	Hashtable args;
 	Vector3 from, to;
-	bool local;
+	float fromValue, toValue;
+	bool local, isValue;
+	LoopType loopType;
+
+	public enum EaseType
+	{
+		linear,
+		easeInCubic,
+		easeOutCubic,
+		easeInOutQuart
+	}
+
+	public enum LoopType
+	{
+		none,
+		loop,
+		pingPong
+	}
 	float time, delay, elapsed;
 
 	public static Hashtable Hash(params object[] args)
@@ -21,16 +40,31 @@ public class iTween : MonoBehaviour
 
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
-		iTween tween = target.AddComponent<iTween>();
-		tween.args = args;
+		iTween tween = Begin(target, args);
 		tween.local = args.ContainsKey("islocal") && (bool)args["islocal"];
-		tween.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
-		tween.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f;
 		tween.from = tween.local ? target.transform.localPosition : target.transform.position;
 		tween.to = tween.from;
 		if (args.ContainsKey("x")) tween.to.x = Convert.ToSingle(args["x"]);
 		if (args.ContainsKey("y")) tween.to.y = Convert.ToSingle(args["y"]);
 		if (args.ContainsKey("z")) tween.to.z = Convert.ToSingle(args["z"]);
+	}
+
+	public static void ValueTo(GameObject target, Hashtable args)
+	{
+		iTween tween = Begin(target, args);
+		tween.isValue = true;
+		tween.fromValue = Convert.ToSingle(args["from"]);
+		tween.toValue = Convert.ToSingle(args["to"]);
+	}
+
+	static iTween Begin(GameObject target, Hashtable args)
+	{
+		iTween tween = target.AddComponent<iTween>();
+		tween.args = args;
+		tween.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
+		tween.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f;
+		tween.loopType = args.ContainsKey("looptype") ? (LoopType)args["looptype"] : LoopType.none;
+		return tween;
 	}
 
 	public static void Stop(GameObject target)
@@ -43,10 +77,28 @@ public class iTween : MonoBehaviour
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
 		float t = time <= 0f ? 1f : Mathf.Clamp01((elapsed - delay) / time);
-		Vector3 p = Vector3.Lerp(from, to, t);
-		if (local) transform.localPosition = p; else transform.position = p;
-		Call("onupdate", p);
-		if (t >= 1f) Finish(true);
+		if (isValue)
+		{
+			Call("onupdate", fromValue + (toValue - fromValue) * t);
+		}
+		else
+		{
+			Vector3 p = Vector3.Lerp(from, to, t);
+			if (local) transform.localPosition = p; else transform.position = p;
+			Call("onupdate", p);
+		}
+		if (t < 1f) return;
+		if (loopType == LoopType.none)
+		{
+			Finish(true);
+			return;
+		}
+		elapsed = delay;
+		if (loopType == LoopType.pingPong)
+		{
+			(from, to) = (to, from);
+			(fromValue, toValue) = (toValue, fromValue);
+		}
 	}
 
 	void Finish(bool complete)
