@@ -136,4 +136,20 @@ public class MiscTests : EngineTest
 		EngineLoop.RunSeconds(0.4f);
 		Assert.Equal(100f, icon.transform.localPosition.x);
 	}
+
+	[Fact]
+	public void tk2dTextMeshConvertor_CopiesTheToolkitTextAtStart()
+	{
+		var source = new GameObject("tk2d").AddComponent<tk2dTextMesh>();
+		source.text = "Stage 3";
+		source.anchor = TextAnchor.MiddleCenter;
+		source.transform.position = new Vector3(4f, 2f, 0f);
+		var go = new GameObject("text");
+		go.AddComponent<TextMesh>();
+		go.AddComponent<tk2dTextMeshConvertor>().tkTM = source;
+		EngineLoop.RunFrame();
+		TextMesh tm = go.GetComponent<TextMesh>();
+		Assert.Equal(("Stage 3", TextAnchor.MiddleCenter), (tm.text, tm.anchor));
+		Assert.Equal(new Vector3(4f, 2f, 0f), go.transform.position);
+	}
 }

@@ -8,6 +8,7 @@ namespace UnityEngine
 	public class TextMesh : Component
 	{
 		public string text = string.Empty;
+		public TextAnchor anchor = TextAnchor.UpperLeft;
 	}
 
 	public struct Bounds
