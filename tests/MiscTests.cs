@@ -152,4 +152,22 @@ public class MiscTests : EngineTest
 		Assert.Equal(("Stage 3", TextAnchor.MiddleCenter), (tm.text, tm.anchor));
 		Assert.Equal(new Vector3(4f, 2f, 0f), go.transform.position);
 	}
+
+	[Fact]
+	public void CardObjectRotation_StretchesTheCardsEdgesAsItTurns()
+	{
+		var card = new GameObject("card").AddComponent<CardView_CardObjectRoataion>();
+		card.cardMesh = card.gameObject.AddComponent<MeshFilter>();
+		card.cardMesh.mesh.vertices = new[] { new Vector3(-1, 1, 0), new Vector3(1, 1, 0), new Vector3(-1, -1, 0), new Vector3(1, -1, 0) };
+		card.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+		EngineLoop.RunFrame();
+		Vector3[] v = card.cardMesh.mesh.vertices;
+		Assert.Equal(new[] { 0.9f, 1.1f, -0.9f, -1.1f }, new[] { v[0].y, v[1].y, v[2].y, v[3].y }, new FloatEq());
+	}
+
+	class FloatEq : IEqualityComparer<float>
+	{
+		public bool Equals(float a, float b) { return System.Math.Abs(a - b) < 1e-4f; }
+		public int GetHashCode(float f) { return 0; }
+	}
 }
