@@ -170,4 +170,18 @@ public class MiscTests : EngineTest
 		public bool Equals(float a, float b) { return System.Math.Abs(a - b) < 1e-4f; }
 		public int GetHashCode(float f) { return 0; }
 	}
+
+	[Fact]
+	public void Worldmap_Fireworks_PlayStartsMascotAndParticles_StopHidesThem()
+	{
+		var fireworks = new GameObject("fireworks").AddComponent<Worldmap_Fireworks>();
+		fireworks.mascot = new GameObject("mascot").AddComponent<tk2dSpriteAnimator>();
+		fireworks.otherPS = new[] { new GameObject("glow").AddComponent<ParticleSystem>() };
+		fireworks.fireworks = new[] { new GameObject("burst").AddComponent<ParticleSystem>() };
+		EngineLoop.RunFrame();
+		fireworks.Play();
+		Assert.True(fireworks.mascot.Playing && fireworks.otherPS[0].isPlaying && fireworks.fireworks[0].isPlaying);
+		fireworks.Stop();
+		Assert.False(fireworks.mascot.Playing || fireworks.fireworks[0].isPlaying || fireworks.gameObject.activeSelf);
+	}
 }
