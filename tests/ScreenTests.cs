@@ -179,7 +179,7 @@ public class ScreenTests : EngineTest
 	public void ContactList_FetchesTheContacts_SortsByTheChosenSort_TapOpensTheConversation()
 	{
 		UseServer();
-		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST, new View.ViewData());
+		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST);
 		RunUntil(() => ViewController.currentView is Social_ContactList_View);
 		View view = ViewController.currentView;
 		Assert.Equal(new[] { "Bram", "Aria", "Cleo" }, Rows<ScrollMenuOptionFriend>(view).Select(r => r.Split(' ')[0]));
@@ -207,7 +207,7 @@ public class ScreenTests : EngineTest
 
 		UseServer(false);
 		DialogBuilder.current = null;
-		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST, new View.ViewData());
+		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST);
 		RunUntil(() => DialogBuilder.current != null);
 		Press(Locale.t("LABEL_OK"));
 		Assert.Equal(ViewIndex.SOCIAL_MAILBOX_LIST, ViewController.currentViewIndex);

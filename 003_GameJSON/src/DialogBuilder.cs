@@ -112,6 +112,8 @@ public class DialogBuilder
 			go.transform.parent = root.transform;
 			go.transform.localPosition = new Vector3(640f * (i + 1) / (buttons.Count + 1), y, 0f);
 			go.AddComponent<TextMesh>().text = button.label;
+			// Each button's collider keeps within its share of the row, so many buttons do not overlap.
+			go.AddComponent<BoxCollider>().size = new Vector3(Mathf.Min(200f, 640f / (buttons.Count + 1)), 80f, 1f);
 			_Tappable(go, delegate() { _Press(button); });
 		}
 		return root;

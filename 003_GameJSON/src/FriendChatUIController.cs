@@ -20,6 +20,8 @@ public class FriendChatUIController : MonoBehaviour
 			mails.transform.parent = _instance.transform;
 			_instance.mails_TM = mails.AddComponent<TextMesh>();
 		}
+		// The window belongs to the screen it opens over and leaves with it.
+		_instance.transform.parent = ViewController.currentView != null ? ViewController.currentView.transform : null;
 		_instance.conversation = conversation;
 		_instance.title_TM.text = conversation.name;
 		_instance.mails_TM.text = string.Join("\n", conversation.mails);

@@ -27,7 +27,7 @@ public class Helper
 			case SortType.RECOVER:
 				return Common.number(helperCard.recover);
 			default:
-				return Locale.dateDiff((long)lastLogin);
+				return Locale.dateDiff(System.DateTime.UtcNow, System.DateTimeOffset.FromUnixTimeSeconds(lastLogin).UtcDateTime);
 		}
 	}
 }

@@ -74,7 +74,8 @@ public class ViewController : MonoBehaviour
 		go.name = type.Name;
 		View view = (View)go.GetComponent(type);
 		view.viewIdentifier = index;
-		view.Setup(data);
+		// A view always gets view data, an empty one when the switch brings none.
+		view.Setup(data ?? new View.ViewData());
 		view.SetupTitleBar();
 		if (!view.ShouldEnterScene())
 		{

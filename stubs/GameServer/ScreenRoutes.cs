@@ -56,11 +56,14 @@ namespace GameServer
 		/// <summary>Makes the contacts a player starts with.</summary>
 		public Func<int, List<Contact>> startContacts = uid => new List<Contact>
 		{
-			new Contact { uid = 200001, name = "Aria", level = 35, lastLogin = 1700000300, isFriend = true, attribute = 2, hp = 1800, attack = 900, recover = 300, mails = { "Thanks for the help!" } },
-			new Contact { uid = 200002, name = "Bram", level = 12, lastLogin = 1700000900, isGuildMember = true, attribute = 1, hp = 2400, attack = 600, recover = 500, mails = { "Guild raid tonight?" } },
-			new Contact { uid = 200003, name = "Cleo", level = 60, lastLogin = 1700000100, attribute = 3, hp = 1200, attack = 1500, recover = 200, mails = { "Hello!" } },
+			new Contact { uid = 200001, name = "Aria", level = 35, lastLogin = Ago(3 * 3600), isFriend = true, attribute = 2, hp = 1800, attack = 900, recover = 300, mails = { "Thanks for the help!" } },
+			new Contact { uid = 200002, name = "Bram", level = 12, lastLogin = Ago(600), isGuildMember = true, attribute = 1, hp = 2400, attack = 600, recover = 500, mails = { "Guild raid tonight?" } },
+			new Contact { uid = 200003, name = "Cleo", level = 60, lastLogin = Ago(3 * 86400), attribute = 3, hp = 1200, attack = 1500, recover = 200, mails = { "Hello!" } },
 		};
 		readonly Dictionary<int, PlayerState> players = new Dictionary<int, PlayerState>();
+
+		/// <summary>The time that many seconds ago, in seconds since 1970.</summary>
+		static int Ago(int seconds) { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - seconds; }
 
 		public void Register(Server server)
 		{
