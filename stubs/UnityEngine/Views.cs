@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine parts the game's screens use: TextMesh, BoxCollider and its
-// Bounds, the on-screen keyboard (TouchScreenKeyboard) and the platform's Social API (Game Center
-// on iOS). The host feeds the keyboard: it sets the open keyboard's text and marks it done.
+// Bounds, the on-screen keyboard (TouchScreenKeyboard), the platform's Social API (Game Center
+// on iOS), the Screen's size and AudioClip. The host feeds the keyboard: it sets the open
+// keyboard's text and marks it done.
 using System;
 
 namespace UnityEngine
