@@ -213,12 +213,11 @@ public class ScreenTests : EngineTest
 		Assert.Equal(ViewIndex.SOCIAL_MAILBOX_LIST, ViewController.currentViewIndex);
 	}
 
+	/// <summary>Opens the reward list as an opened notification's deeplink does: fetched, then switched to.</summary>
 	static SinglePlayerPVE_RewardList_View OpenRewards()
 	{
-		bool fetched = false;
-		Game.GetSinglePlayerPVERewardList(() => fetched = true, null, null);
-		RunUntil(() => fetched);
-		ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_REWARD_LIST);
+		Game.HandleOneSignalDeeplink("viewindex", "SINGLE_PLAYER_PVE_REWARD_LIST");
+		RunUntil(() => ViewController.currentView is SinglePlayerPVE_RewardList_View);
 		return Current<SinglePlayerPVE_RewardList_View>();
 	}
 

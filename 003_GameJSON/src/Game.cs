@@ -220,7 +220,18 @@ public class Game
 	public static void HandleOneSignalDeeplink(string key, string value)
 	{
 		ViewIndex index;
-		if (Enum.TryParse(value, out index))
+		if (Enum.TryParse(value, out index) && index == ViewIndex.SINGLE_PLAYER_PVE_REWARD_LIST)
+		{
+			// The reward list shows the rewards fetched before it opens, as its own refresh does.
+			GetSinglePlayerPVERewardList(delegate() {
+				ViewController.SwitchView(index, null, null);
+			}, delegate() {
+				new DialogBuilder(Locale.t("DIALOG_490")).Show();
+			}, delegate() {
+				PresetDialog.Create.Network_Failed(null, null).Show();
+			});
+		}
+		else if (Enum.TryParse(value, out index))
 		{
 			ViewController.SwitchView(index, null, null);
 		}
