@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The bar at the top of a view: its title, which a tap sends the list to its top, and an
-/// optional button on the right.
+/// The bar at the top of a view, placed at the screen's middle: its title, which a tap sends the
+/// list to its top, and an optional button on the right.
 /// </summary>
 public class MenuTitleBar : MonoBehaviour
 {
@@ -19,8 +19,8 @@ public class MenuTitleBar : MonoBehaviour
 
 	private void Awake()
 	{
-		goTopButton = _CreateButton("Title", new Vector3(0f, 0f, -5f), 640f, out title_TM);
-		rightButton = _CreateButton("RightButton", new Vector3(500f, 0f, -10f), 140f, out rightButton_TM);
+		goTopButton = _CreateButton("Title", new Vector3(-320f, 0f, -5f), 640f, out title_TM);
+		rightButton = _CreateButton("RightButton", new Vector3(180f, 0f, -10f), 140f, out rightButton_TM);
 		rightButton.gameObject.SetActive(false);
 	}
 

@@ -56,6 +56,7 @@ public class View : MonoBehaviour
 		}
 		titleBar = new GameObject("TitleBar").AddComponent<MenuTitleBar>();
 		titleBar.transform.parent = transform;
+		titleBar.transform.localPosition = new Vector3(320f, 0f, 0f);
 		titleBar.SetTitle(_titleName);
 	}
 
