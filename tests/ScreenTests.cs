@@ -179,7 +179,7 @@ public class ScreenTests : EngineTest
 	public void ContactList_FetchesTheContacts_SortsByTheChosenSort_TapOpensTheConversation()
 	{
 		UseServer();
-		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST, new View.ViewData());
+		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST);
 		RunUntil(() => ViewController.currentView is Social_ContactList_View);
 		View view = ViewController.currentView;
 		Assert.Equal(new[] { "Bram", "Aria", "Cleo" }, Rows<ScrollMenuOptionFriend>(view).Select(r => r.Split(' ')[0]));
@@ -207,18 +207,17 @@ public class ScreenTests : EngineTest
 
 		UseServer(false);
 		DialogBuilder.current = null;
-		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST, new View.ViewData());
+		ViewController.SwitchView(ViewIndex.SOCIAL_CONTACTLIST);
 		RunUntil(() => DialogBuilder.current != null);
 		Press(Locale.t("LABEL_OK"));
 		Assert.Equal(ViewIndex.SOCIAL_MAILBOX_LIST, ViewController.currentViewIndex);
 	}
 
+	/// <summary>Opens the reward list as an opened notification's deeplink does: fetched, then switched to.</summary>
 	static SinglePlayerPVE_RewardList_View OpenRewards()
 	{
-		bool fetched = false;
-		Game.GetSinglePlayerPVERewardList(() => fetched = true, null, null);
-		RunUntil(() => fetched);
-		ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_REWARD_LIST);
+		Game.HandleOneSignalDeeplink("viewindex", "SINGLE_PLAYER_PVE_REWARD_LIST");
+		RunUntil(() => ViewController.currentView is SinglePlayerPVE_RewardList_View);
 		return Current<SinglePlayerPVE_RewardList_View>();
 	}
 
