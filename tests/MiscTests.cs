@@ -184,4 +184,28 @@ public class MiscTests : EngineTest
 		fireworks.Stop();
 		Assert.False(fireworks.mascot.Playing || fireworks.fireworks[0].isPlaying || fireworks.gameObject.activeSelf);
 	}
+
+	static TextContent TextPart(string name, float characterSize)
+	{
+		var go = new GameObject(name);
+		go.AddComponent<MeshRenderer>();
+		go.AddComponent<TextMesh>().characterSize = characterSize;
+		return go.AddComponent<TextContent>();
+	}
+
+	[Fact]
+	public void RuneSkillDialog_Box_Setup_GreysALockedSkill_AndFitsTheBackgroundToTheTexts()
+	{
+		var box = new GameObject("box").AddComponent<RuneSkillDialog_Box>();
+		box.bg = new GameObject("bg").AddComponent<tk2dSlicedSprite>();
+		box.bg.dimensions = new Vector2(500f, 50f);
+		box.icon = new GameObject("icon").AddComponent<tk2dSprite>();
+		box.name_TC = TextPart("name", 20f);
+		box.des_TC = TextPart("des", 10f);
+		box.Setup(1, "Rune II", "Heals\nall", false);
+		Assert.Equal("FM_II_off", box.icon.spriteName);
+		Assert.Equal("<color=#808080FF>Heals\nall</color>", box.des_TC.Text);
+		Assert.False(box.name_TC.gameObject.activeSelf);
+		Assert.Equal(new Vector2(500f, 8f + 3.5f + 20f + 10f + 2 * 10f + 8f), box.bg.dimensions);
+	}
 }

@@ -58,4 +58,28 @@ public class Common
 	{
 		return Locale.t("SORT_" + sortType);
 	}
+
+	/// <summary>The text in the text mesh's rich-text colour tag: "<color=#RRGGBBAA>text</color>".</summary>
+	public static string ColorText(string text, Color color)
+	{
+		return "<color=#" + HexByte(color.r) + HexByte(color.g) + HexByte(color.b) + HexByte(color.a) + ">" + text + "</color>";
+	}
+
+	static string HexByte(float value)
+	{
+		return Mathf.RoundToInt(Mathf.Clamp01(value) * 255f).ToString("X2");
+	}
+
+	/// <summary>
+	/// The height the mesh's text takes, from its lines alone (so a hidden or not yet drawn mesh
+	/// measures too): lines x characterSize x lineSpacing, in world scale; 0 for no text.
+	/// </summary>
+	public static float GetAccurateBoundHeight(TextMesh tm)
+	{
+		if (string.IsNullOrEmpty(tm.text))
+		{
+			return 0f;
+		}
+		return tm.text.Split('\n').Length * tm.characterSize * tm.lineSpacing * tm.transform.lossyScale.y;
+	}
 }

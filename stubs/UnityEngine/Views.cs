@@ -10,6 +10,8 @@ namespace UnityEngine
 	{
 		public string text = string.Empty;
 		public TextAnchor anchor = TextAnchor.UpperLeft;
+		public float characterSize = 1f;
+		public float lineSpacing = 1f;
 	}
 
 	public struct Bounds
