@@ -208,4 +208,39 @@ public class MiscTests : EngineTest
 		Assert.False(box.name_TC.gameObject.activeSelf);
 		Assert.Equal(new Vector2(500f, 8f + 3.5f + 20f + 10f + 2 * 10f + 8f), box.bg.dimensions);
 	}
+
+	static T Part<T>(string name) where T : Component
+	{
+		var go = new GameObject(name);
+		go.AddComponent<MeshRenderer>();
+		return go.AddComponent<T>();
+	}
+
+	[Fact]
+	public void LevelupAnimation_FadesInItsTexts_AndATapClosesItBeforeTheTimeout()
+	{
+		var anim = new GameObject("levelup").AddComponent<LevelupAnimation>();
+		anim.background_GO = new GameObject("bg", typeof(MeshRenderer));
+		anim.lightOverlay_GO = new GameObject("light", typeof(MeshRenderer));
+		anim.shieldOverlay = Part<tk2dSprite>("shield");
+		anim.shieldOverlay_Sprite = Part<tk2dSprite>("shieldOverlay");
+		anim.littleDialog_9Sprite = Part<tk2dSlicedSprite>("dialog");
+		anim.flare01_Sprite = Part<tk2dSprite>("flare1");
+		anim.flare02_Sprite = Part<tk2dSprite>("flare2");
+		anim.levelUp_Sprite = Part<tk2dSprite>("levelUp");
+		anim.title_TM = TextPart("title", 10f).textmesh;
+		anim.message_TM = TextPart("message", 10f).textmesh;
+		anim.tapDetection_Btn = Part<Button>("tap");
+		int closed = 0;
+		anim.PlayStep1(() => closed++, "Level up!", "Rank 12");
+		Assert.Equal(0f, anim.message_TM.renderer.material.color.a);
+
+		EngineLoop.RunSeconds(2f);
+		Assert.Equal(("Rank 12", 1f), (anim.message_TM.text, anim.message_TM.renderer.material.color.a));
+		Assert.Equal(10f + 10f + 25f, anim.littleDialog_9Sprite.dimensions.y);
+		anim.tapDetection_Btn.Tap();
+		EngineLoop.RunSeconds(1f);
+		Assert.Equal(1, closed);
+		Assert.True(anim == null);
+	}
 }

@@ -20,6 +20,13 @@ public class Button : GUI_Button
 		onTap = null;
 	}
 
+	/// <summary>Drops every handler: the tap's and the finger-down's.</summary>
+	public void CleanEvents()
+	{
+		onTap = null;
+		onFingerDown = null;
+	}
+
 	public override void ButtonDownEvent(Transform hit)
 	{
 	}

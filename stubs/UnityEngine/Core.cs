@@ -185,6 +185,21 @@ namespace UnityEngine
 			}
 			set { materialValue = value; }
 		}
+		/// <summary>The area drawn: a TextMesh beside it lays out its text (rich-text tags hidden) a
+		/// characterSize square a character, lines lineSpacing apart; else nothing.</summary>
+		public Bounds bounds
+		{
+			get
+			{
+				TextMesh tm = GetComponent<TextMesh>();
+				if (tm == null || string.IsNullOrEmpty(tm.text)) return new Bounds(transform.position, Vector3.zero);
+				string[] lines = System.Text.RegularExpressions.Regex.Replace(tm.text, "<[^>]*>", "").Split('\n');
+				int longest = 0;
+				foreach (string line in lines) longest = Math.Max(longest, line.Length);
+				Vector3 size = new Vector3(longest * tm.characterSize, lines.Length * tm.characterSize * tm.lineSpacing, 0f);
+				return new Bounds(transform.position, Vector3.Scale(size, transform.lossyScale));
+			}
+		}
 	}
 	public class MeshRenderer : Renderer { }
 	public class ParticleSystemRenderer : Renderer { }

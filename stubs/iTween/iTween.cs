@@ -1,6 +1,6 @@
 // Stand-in for the iTween tweening plug-in: MoveTo over time (keys "x", "y", "z", "time",
 // "delay", "islocal", and "onupdate" / "oncomplete" given as System.Action<object>), ValueTo (keys
-// "from", "to": onupdate gets the float), "looptype" (loop or pingPong: the tween runs until
+// "from", "to": onupdate gets the float), FadeTo (key "alpha": the renderer's material alpha), "looptype" (loop or pingPong: the tween runs until
 // stopped), Stop and Hash. Every ease is linear; the tween is a component on its object, run by the
 // engine's Update.
 using System;
@@ -12,7 +12,7 @@ public class iTween : MonoBehaviour
 	Hashtable args;
 	Vector3 from, to;
 	float fromValue, toValue;
-	bool local, isValue;
+	bool local, isValue, isFade;
 	LoopType loopType;
 
 	public enum EaseType
@@ -57,6 +57,14 @@ public class iTween : MonoBehaviour
 		tween.toValue = Convert.ToSingle(args["to"]);
 	}
 
+	public static void FadeTo(GameObject target, Hashtable args)
+	{
+		iTween tween = Begin(target, args);
+		tween.isFade = true;
+		tween.fromValue = target.renderer.material.color.a;
+		tween.toValue = Convert.ToSingle(args["alpha"]);
+	}
+
 	static iTween Begin(GameObject target, Hashtable args)
 	{
 		iTween tween = target.AddComponent<iTween>();
@@ -77,7 +85,13 @@ public class iTween : MonoBehaviour
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
 		float t = time <= 0f ? 1f : Mathf.Clamp01((elapsed - delay) / time);
-		if (isValue)
+		if (isFade)
+		{
+			Color c = renderer.material.color;
+			c.a = fromValue + (toValue - fromValue) * t;
+			renderer.material.color = c;
+		}
+		else if (isValue)
 		{
 			Call("onupdate", fromValue + (toValue - fromValue) * t);
 		}

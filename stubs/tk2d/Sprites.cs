@@ -1,5 +1,5 @@
 // Stand-in for the 2D Toolkit plug-in's sprites: a sprite keeps its tint colour, whether its
-// material is its own, the name of the sprite it shows; a sliced sprite keeps its
+// material is its own, the name of the sprite it shows and its scale; a sliced sprite keeps its
 // size; nothing is drawn.
 using UnityEngine;
 
@@ -7,6 +7,7 @@ public class tk2dBaseSprite : MonoBehaviour
 {
 	public Color color = Color.white;
 	public bool isPrivateMaterial;
+	public Vector3 scale = Vector3.one;
 	public string spriteName;
 
 	public void SetSprite(string name) { spriteName = name; }
