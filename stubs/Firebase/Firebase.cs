@@ -1,6 +1,6 @@
 // Stand-in for the Firebase SDK for Unity (Firebase.FirebaseApp and Firebase.Messaging): the
 // dependency check and the messaging events. No Google Play services or Firebase server is
-// reached; the host raises the messaging events with Receive / ReceiveToken.
+// reached, so no message or token ever arrives.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -34,13 +34,11 @@ namespace Firebase.Messaging
 	public class MessageReceivedEventArgs : EventArgs
 	{
 		public FirebaseMessage Message { get; private set; }
-		public MessageReceivedEventArgs(FirebaseMessage message) { Message = message; }
 	}
 
 	public class TokenReceivedEventArgs : EventArgs
 	{
 		public string Token { get; private set; }
-		public TokenReceivedEventArgs(string token) { Token = token; }
 	}
 
 	public static class FirebaseMessaging
@@ -50,9 +48,5 @@ namespace Firebase.Messaging
 		static readonly List<string> topics = new List<string>();
 
 		public static void Subscribe(string topic) { if (!topics.Contains(topic)) topics.Add(topic); }
-
-		/// <summary>The host delivers a message as the device would.</summary>
-		public static void Receive(FirebaseMessage message) { MessageReceived?.Invoke(null, new MessageReceivedEventArgs(message)); }
-		public static void ReceiveToken(string token) { TokenReceived?.Invoke(null, new TokenReceivedEventArgs(token)); }
 	}
 }

@@ -1,6 +1,5 @@
-// Stand-in for the native notification plug-in (Mix.Native): the device's pending local
-// notifications and the remote ones in its notification tray, kept in memory.
-using System.Collections.Generic;
+// Stand-in for the native notification plug-in (Mix.Native): no device, so there are no pending
+// local notifications or remote ones in a tray to clear.
 using UnityEngine;
 
 namespace Mix
@@ -9,11 +8,8 @@ namespace Mix
 	{
 		public static class Notification
 		{
-			public static readonly List<string> pendingLocal = new List<string>();
-			public static readonly List<string> remoteInTray = new List<string>();
-
-			public static void CancelAllLocalNotifications() { pendingLocal.Clear(); }
-			public static void ClearAllRemoteNotifications() { remoteInTray.Clear(); }
+			public static void CancelAllLocalNotifications() { }
+			public static void ClearAllRemoteNotifications() { }
 		}
 	}
 }

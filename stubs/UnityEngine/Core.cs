@@ -12,11 +12,8 @@ namespace UnityEngine
 	{
 		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
 	}
 
@@ -24,15 +21,10 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; } = EngineLoop.Step;
-		public static float fixedDeltaTime { get { return EngineLoop.Step; } }
 		public static int frameCount { get; internal set; }
-		public static float realtimeSinceStartup { get { return time; } }
-		public static float timeSinceLevelLoad { get { return time; } }
-		public static float timeScale = 1f;
 	}
 
-	public enum ThreadPriority { Low, BelowNormal, Normal, High }
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum ThreadPriority { Low, Normal }
 
 	public static class Application
 	{
@@ -48,18 +40,14 @@ namespace UnityEngine
 			}
 		}
 		public static string loadedLevelName { get; internal set; } = string.Empty;
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
 		public static int targetFrameRate = -1;
 		public static ThreadPriority backgroundLoadingPriority = ThreadPriority.Normal;
 		public static void LoadLevel(string name) { EngineLoop.LoadLevel(name, false); }
 		/// <summary>A scene's index is its place in the order the host registered the scenes.</summary>
 		public static int loadedLevel { get { return EngineLoop.SceneIndex(loadedLevelName); } }
 		public static void LoadLevel(int index) { EngineLoop.LoadLevel(EngineLoop.SceneName(index), false); }
-		public static void LoadLevelAdditive(string name) { EngineLoop.LoadLevel(name, true); }
 		public static void LoadLevelAdditiveAsync(string name) { EngineLoop.LoadLevel(name, true); }
 		public static void OpenURL(string url) { Debug.Log("[OpenURL] " + url); }
-		public static void Quit() { Debug.Log("[Application] Quit"); }
 	}
 
 	/// <summary>Kept in the file "PlayerPrefs.txt" of the data folder, so a later start sees the values.</summary>
@@ -100,18 +88,12 @@ namespace UnityEngine
 		}
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void SetString(string key, string value) { Values[key] = value ?? string.Empty; }
 		public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(CultureInfo.InvariantCulture); }
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			return Values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
-		}
-		public static void SetFloat(string key, float value) { Values[key] = value.ToString("R", CultureInfo.InvariantCulture); }
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
 		}
 		public static void Save()
 		{
@@ -123,17 +105,13 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		public static float value { get { return (float)rng.NextDouble(); } }
-		public static float Range(float min, float max) { return min + (max - min) * value; }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 	}
 
 	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 
 	public class TextAsset : Object
@@ -151,7 +129,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		/// <summary>The texture slots the material's shader has.</summary>
 		public readonly HashSet<string> properties = new HashSet<string> { "_MainTex", "_AlphaTex" };
 		public Color color = Color.white;
@@ -162,8 +139,7 @@ namespace UnityEngine
 		public bool HasProperty(string property) { return properties.Contains(property); }
 		public Texture GetTexture(string property) { return textures.TryGetValue(property, out Texture t) ? t : null; }
 		public void SetTexture(string property, Texture texture) { textures[property] = texture; }
-		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
-		public Vector2 GetTextureOffset(string property) { return offsets.TryGetValue(property, out Vector2 o) ? o : Vector2.zero; }
+		public void SetTextureOffset(string property, Vector2 offset) { }
 	}
 
 	public class Renderer : Component
@@ -207,18 +183,12 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public bool isPlaying { get; private set; }
-		public bool Play() { isPlaying = true; return true; }
 		public bool Play(string name) { isPlaying = true; return true; }
-		public void Stop() { isPlaying = false; }
 	}
 }
 
 namespace UnityEngine
 {
-	public partial class Camera : Behaviour
-	{
-		public static Camera main { get { return FindObjectOfType<Camera>(); } }
-	}
 	public class Collider : Component
 	{
 		public bool enabled = true;

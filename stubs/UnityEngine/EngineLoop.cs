@@ -15,7 +15,7 @@ namespace UnityEngine
 		public const float Step = 0.02f;
 		static readonly List<Behaviour> behaviours = new List<Behaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<(MonoBehaviour owner, string method, float at, float repeat)> invokes = new List<(MonoBehaviour, string, float, float)>();
+		static readonly List<(MonoBehaviour owner, string method, float at)> invokes = new List<(MonoBehaviour, string, float)>();
 		static readonly List<(Object obj, float at)> destroys = new List<(Object, float)>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly List<(string name, bool additive)> pendingLoads = new List<(string, bool)>();
@@ -124,17 +124,13 @@ namespace UnityEngine
 		static void StopOwned(Behaviour b) { if (b is MonoBehaviour mb) Stop(mb, c => true); }
 		internal static void Remove(Coroutine c) { coroutines.Remove(c); }
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
 		{
-			invokes.Add((owner, method, Time.time + delay, repeat));
+			invokes.Add((owner, method, Time.time + delay));
 		}
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
-			invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Any(i => i.owner == (object)owner && i.method == method);
+			invokes.RemoveAll(i => i.owner == (object)owner && i.method == method);
 		}
 		static void RunInvokes()
 		{
@@ -143,7 +139,6 @@ namespace UnityEngine
 				if (inv.at > Time.time + 0.0001f || !invokes.Contains(inv)) continue;
 				invokes.Remove(inv);
 				if (inv.owner.destroyed || !inv.owner.gameObject.activeInHierarchy) continue;
-				if (inv.repeat > 0f) invokes.Add((inv.owner, inv.method, inv.at + inv.repeat, inv.repeat));
 				Call(inv.owner, inv.method, null);
 			}
 		}
@@ -208,8 +203,6 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -222,7 +215,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string methodName;
 		internal bool done;
 		object waitFor;
 		float resumeAt;

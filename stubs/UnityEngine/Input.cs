@@ -41,7 +41,7 @@ namespace UnityEngine
 
 	/// <summary>An orthographic camera: it sees orthographicSize world units up and down from its
 	/// position, the screen's width in proportion, looking along +z.</summary>
-	public partial class Camera
+	public partial class Camera : Behaviour
 	{
 		public float orthographicSize = Screen.height / 2f;
 		public int pixelWidth { get { return Screen.width; } }

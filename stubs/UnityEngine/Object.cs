@@ -34,7 +34,6 @@ namespace UnityEngine
 			if (ReferenceEquals(obj, null)) return;
 			EngineLoop.ScheduleDestroy(obj, Time.time + t);
 		}
-		public static void DestroyImmediate(Object obj) { EngineLoop.DestroyNow(obj); }
 		public static void DestroyObject(Object obj) { Destroy(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
@@ -121,11 +120,6 @@ namespace UnityEngine
 			activeSelfValue = value;
 			if (wasActive != activeInHierarchy) EngineLoop.ActivationChanged(this, activeInHierarchy);
 		}
-		public void SetActiveRecursively(bool value)
-		{
-			SetActive(value);
-			foreach (Transform child in transform) child.gameObject.SetActiveRecursively(value);
-		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -145,10 +139,6 @@ namespace UnityEngine
 				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
 			return null;
 		}
-		public Component GetComponent(string type)
-		{
-			return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
-		}
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return transform.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return transform.GetComponentsInChildren<T>(includeInactive); }
@@ -160,11 +150,6 @@ namespace UnityEngine
 				if (c is MonoBehaviour && EngineLoop.Call(c, methodName, value)) found = true;
 			if (!found && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform) child.gameObject.BroadcastMessage(methodName, value, options);
 		}
 
 		public static GameObject Find(string name)
@@ -178,10 +163,6 @@ namespace UnityEngine
 			}
 			return all.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
 		}
-		public static GameObject FindWithTag(string tag)
-		{
-			return all.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.tag == tag);
-		}
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -190,7 +171,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
@@ -198,7 +178,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
@@ -215,10 +194,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			gameObject.SendMessage(methodName, value, options);
-		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			gameObject.BroadcastMessage(methodName, value, options);
 		}
 	}
 
@@ -237,30 +212,14 @@ namespace UnityEngine
 					EngineLoop.Call(this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.Start(this, routine); }
-		public Coroutine StartCoroutine(string methodName, object value = null)
-		{
-			MethodInfo m = EngineLoop.Find(GetType(), methodName);
-			IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-			Coroutine c = EngineLoop.Start(this, routine);
-			c.methodName = methodName;
-			return c;
-		}
-		public void StopCoroutine(IEnumerator routine) { EngineLoop.Stop(this, c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { EngineLoop.Stop(this, c => c == routine); }
-		public void StopCoroutine(string methodName) { EngineLoop.Stop(this, c => c.methodName == methodName); }
-		public void StopAllCoroutines() { EngineLoop.Stop(this, c => true); }
 
-		public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
+		public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time); }
 		public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
-		public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
