@@ -153,8 +153,8 @@ public class ScreenTests : EngineTest
 
 		ListPrefab list = view.GetComponentInChildren<ListPrefab>();
 		list.dragDetectionLayer.GetComponent<Button>().ButtonDownWithFingerPosEvent(new Vector3(300, 300, 0));
-		iTouch.FingerMove(new Vector2(300, 800));
-		iTouch.FingerUp();
+		iTouch.onGlobalFingerMove(new Vector2(300, 800));
+		iTouch.onGlobalFingerUp();
 		EngineLoop.RunFrame();
 		Assert.Equal(500f, container.transform.localPosition.y);
 		Assert.Equal(9, view.GetComponentsInChildren<ScrollMenuOptionFriend>().Length);

@@ -6,20 +6,4 @@ public static class iTouch
 {
 	public static Action<Vector2> onGlobalFingerMove;
 	public static Action onGlobalFingerUp;
-
-	public static void FingerMove(Vector2 position)
-	{
-		if (onGlobalFingerMove != null)
-		{
-			onGlobalFingerMove(position);
-		}
-	}
-
-	public static void FingerUp()
-	{
-		if (onGlobalFingerUp != null)
-		{
-			onGlobalFingerUp();
-		}
-	}
 }
