@@ -96,7 +96,7 @@ namespace GameServer
 		{
 			int.TryParse(request.query["conversationId"], out int id);
 			Contact contact = Player(request).contacts.FirstOrDefault(c => c.uid == id);
-			if (contact == null) return Error("No conversation " + id);
+			if (contact == null) return Server.Error("No conversation " + id);
 			return new { data = new { mails = contact.mails } };
 		}
 
@@ -107,7 +107,7 @@ namespace GameServer
 
 		object RewardList(Request request)
 		{
-			if (rewards.Count == 0) return Error("The event is over");
+			if (rewards.Count == 0) return Server.Error("The event is over");
 			PlayerState player = Player(request);
 			var rewardList = rewards.Select(r => new
 			{
@@ -123,14 +123,12 @@ namespace GameServer
 			PlayerState player = Player(request);
 			Reward reward = rewards.FirstOrDefault(r => r.merchandiseId == request.query["merchandiseId"]);
 			int.TryParse(request.query["amount"], out int amount);
-			if (reward == null) return Error("The event is over");
-			if (amount < 1 || (reward.total != -1 && Remaining(player, reward) < amount)) return Error("Sold out");
-			if (player.score < reward.price * amount) return Error("Not enough score");
+			if (reward == null) return Server.Error("The event is over");
+			if (amount < 1 || (reward.total != -1 && Remaining(player, reward) < amount)) return Server.Error("Sold out");
+			if (player.score < reward.price * amount) return Server.Error("Not enough score");
 			player.score -= reward.price * amount;
 			player.bought[reward.merchandiseId] = (player.bought.TryGetValue(reward.merchandiseId, out int n) ? n : 0) + amount;
 			return new { data = new { currentScore = player.score } };
 		}
-
-		static object Error(string message) { return new { data = new { error_message = message } }; }
 	}
 }

@@ -86,7 +86,7 @@ namespace GameServer
 			context.Response.Close();
 		}
 
-		static object Error(string message) { return new { data = new { error_message = message } }; }
+		internal static object Error(string message) { return new { data = new { error_message = message } }; }
 
 		object Config(Request request) { return config; }
 
