@@ -4,7 +4,6 @@ using System.Collections.Generic;
 public class Conversation
 {
 	public int conversationId;
-	public int uid;
 	public string name = string.Empty;
 	public List<string> mails = new List<string>();
 }

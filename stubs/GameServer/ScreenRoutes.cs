@@ -87,7 +87,7 @@ namespace GameServer
 			{
 				c.uid, c.name, c.level, c.lastLogin, c.isFriend, c.isGuildMember,
 				helperCard = new { c.attribute, c.hp, c.attack, c.recover },
-				conversation = new { conversationId = c.uid, c.uid, c.name },
+				conversation = new { conversationId = c.uid, c.name },
 			});
 			return new { data = new { contacts } };
 		}
