@@ -17,11 +17,11 @@ public class MiscTests : EngineTest
 	[Fact]
 	public void Redeem_DL_ReadsCampaignChannelAndRedeem_AndFailsWithoutRedeem()
 	{
-		Redeem_DL ok = Redeem_DL.Create(new DeepLinkData("?Campaign=spring&channel=line&redeem=AB12"), out bool success);
+		Redeem_DL ok = Redeem_DL.Create(new DeepLinkData { Query = "?Campaign=spring&channel=line&redeem=AB12" }, out bool success);
 		Assert.True(success);
 		Assert.Equal(new[] { "spring", "line", "AB12" }, ok.Data);
 
-		Redeem_DL.Create(new DeepLinkData("?campaign=spring&channel=line"), out success);
+		Redeem_DL.Create(new DeepLinkData { Query = "?campaign=spring&channel=line" }, out success);
 		Assert.False(success);
 	}
 

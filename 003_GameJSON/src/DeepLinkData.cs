@@ -2,9 +2,4 @@
 public class DeepLinkData
 {
 	public string Query;
-
-	public DeepLinkData(string query)
-	{
-		Query = query;
-	}
 }
