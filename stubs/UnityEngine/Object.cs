@@ -104,7 +104,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public bool activeSelf { get { return activeSelfValue; } }
 		public bool activeInHierarchy
