@@ -15,7 +15,7 @@ namespace OneSignalPush
 
 	public class OSNotification
 	{
-		public enum DisplayType { Notification, InAppAlert, None }
+		public enum DisplayType { Notification }
 		public DisplayType displayType = DisplayType.Notification;
 		public OSNotificationPayload payload = new OSNotificationPayload();
 	}
@@ -45,7 +45,7 @@ namespace OneSignalPush
 
 	public class OneSignal
 	{
-		public enum OSInFocusDisplayOption { None, InAppAlert, Notification }
+		public enum OSInFocusDisplayOption { InAppAlert, Notification }
 		public delegate void NotificationReceived(OSNotification notification);
 		public delegate void NotificationOpened(OSNotificationOpenedResult result);
 		public delegate void PermissionObservable(OSPermissionStateChanges stateChanges);

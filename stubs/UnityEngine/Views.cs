@@ -27,7 +27,7 @@ namespace UnityEngine
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
 	}
 
-	public enum TouchScreenKeyboardType { Default, URL, NumberPad }
+	public enum TouchScreenKeyboardType { Default, NumberPad }
 
 	public class TouchScreenKeyboard
 	{

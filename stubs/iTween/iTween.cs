@@ -1,6 +1,6 @@
 // Stand-in for the iTween tweening plug-in: MoveTo over time (keys "x", "y", "z", "time",
 // "delay", "islocal", and "onupdate" / "oncomplete" given as System.Action<object>), ValueTo (keys
-// "from", "to": onupdate gets the float), FadeTo (key "alpha": the renderer's material alpha), "looptype" (loop or pingPong: the tween runs until
+// "from", "to": onupdate gets the float), FadeTo (key "alpha": the renderer's material alpha), "looptype" (pingPong: the tween runs until
 // stopped), Stop and Hash. Every ease is linear; the tween is a component on its object, run by the
 // engine's Update.
 using System;
@@ -17,7 +17,6 @@ public class iTween : MonoBehaviour
 
 	public enum EaseType
 	{
-		linear,
 		easeInCubic,
 		easeOutCubic,
 		easeInOutQuart
@@ -26,7 +25,6 @@ public class iTween : MonoBehaviour
 	public enum LoopType
 	{
 		none,
-		loop,
 		pingPong
 	}
 	float time, delay, elapsed;
@@ -108,11 +106,8 @@ public class iTween : MonoBehaviour
 			return;
 		}
 		elapsed = delay;
-		if (loopType == LoopType.pingPong)
-		{
-			(from, to) = (to, from);
-			(fromValue, toValue) = (toValue, fromValue);
-		}
+		(from, to) = (to, from);
+		(fromValue, toValue) = (toValue, fromValue);
 	}
 
 	void Finish(bool complete)
