@@ -45,8 +45,7 @@ namespace Firebase.Messaging
 	{
 		public static event EventHandler<MessageReceivedEventArgs> MessageReceived;
 		public static event EventHandler<TokenReceivedEventArgs> TokenReceived;
-		static readonly List<string> topics = new List<string>();
 
-		public static void Subscribe(string topic) { if (!topics.Contains(topic)) topics.Add(topic); }
+		public static void Subscribe(string topic) { }
 	}
 }

@@ -54,7 +54,6 @@ namespace OneSignalPush
 
 		public class Builder
 		{
-			internal string appId;
 			internal NotificationReceived received;
 			internal NotificationOpened opened;
 			public Builder HandleNotificationReceived(NotificationReceived handler) { received = handler; return this; }
@@ -73,7 +72,7 @@ namespace OneSignalPush
 		public static event SubscriptionObservable subscriptionObserver;
 		public static event EmailSubscriptionObservable emailSubscriptionObserver;
 
-		public static Builder StartInit(string appId) { return new Builder { appId = appId }; }
+		public static Builder StartInit(string appId) { return new Builder(); }
 
 		public static OSPermissionSubscriptionState GetPermissionSubscriptionState()
 		{
