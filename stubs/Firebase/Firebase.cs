@@ -34,6 +34,7 @@ namespace Firebase.Messaging
 	public class MessageReceivedEventArgs : EventArgs
 	{
 		public FirebaseMessage Message { get; private set; }
+		public MessageReceivedEventArgs(FirebaseMessage message) { Message = message; }
 	}
 
 	public class TokenReceivedEventArgs : EventArgs
@@ -47,5 +48,8 @@ namespace Firebase.Messaging
 		public static event EventHandler<TokenReceivedEventArgs> TokenReceived;
 
 		public static void Subscribe(string topic) { }
+
+		/// <summary>The host delivers a message as the device would.</summary>
+		public static void Receive(FirebaseMessage message) { if (MessageReceived != null) MessageReceived(null, new MessageReceivedEventArgs(message)); }
 	}
 }

@@ -143,12 +143,19 @@ public static class Host
 		return typed;
 	}
 
-	/// <summary>A push as the OS plug-in delivers it: SendMessage to the notification object.</summary>
+	/// <summary>A push as the device delivers it: the OS plug-in's SendMessage to the notification
+	/// object, and Firebase's message event with the push's fields as data.</summary>
 	public static bool Push(string json)
 	{
 		GameObject target = GameObject.Find("AndroidNotification");
 		if (target == null) return false;
 		target.SendMessage("OnPushReceived", json);
+		Firebase.Messaging.FirebaseMessage message = new Firebase.Messaging.FirebaseMessage();
+		foreach (var pair in System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, System.Text.Json.JsonElement>>(json))
+		{
+			message.Data[pair.Key] = pair.Value.ToString();
+		}
+		Firebase.Messaging.FirebaseMessaging.Receive(message);
 		Settle();
 		return true;
 	}
