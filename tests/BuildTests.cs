@@ -21,15 +21,20 @@ public class BuildTests : EngineTest
 	}
 
 	[Fact]
-	public void CoroutineControl_DoLater_RunsTheActionAfterTheDelay()
+	public void CoroutineControl_DoLater_RunsEachActionAfterItsDelay()
 	{
 		var control = new GameObject("control").AddComponent<CoroutineControl>();
-		int ran = 0;
+		int ran = 0, second = 0;
 		CoroutineControl.instance.DoLater(() => ran++, 0.5f);
+		CoroutineControl.instance.DoLater(() => second++, 0.7f);
 		EngineLoop.RunSeconds(0.4f);
 		Assert.Equal(0, ran);
 		EngineLoop.RunSeconds(0.2f);
 		Assert.Equal(1, ran);
+		Assert.Equal(0, second);
+		EngineLoop.RunSeconds(0.2f);
+		Assert.Equal(1, ran);
+		Assert.Equal(1, second);
 	}
 
 	[Fact]

@@ -102,6 +102,15 @@ public class StartTests : EngineTest
 		Relaunch();
 		Assert.DoesNotContain("Resume game", Host.ScreenText());
 		Assert.Contains("Touch the screen to start", Host.ScreenText());
+
+		SaveInterruptedMatch("floor=12;wave=3");
+		System.IO.Directory.CreateDirectory(ResourcesManager.BundleManager.folder);
+		System.IO.File.WriteAllBytes(System.IO.Path.Combine(ResourcesManager.BundleManager.folder, "cut"), new byte[0]);
+		Game.runtimeData = new RuntimeData();
+		Relaunch();
+		Assert.DoesNotContain("Resume game", Host.ScreenText());
+		Assert.Contains("Touch the screen to start", Host.ScreenText());
+		Assert.False(Game.runtimeData.inGamePlay);
 	}
 
 	[Fact]

@@ -44,6 +44,8 @@ public class ButtonDetection : PluginMonoBehaviour {
 				tmpMyGUIButton.ButtonDownEvent(clickedPoint.transform);
 				tmpMyGUIButton.ButtonDownWithFingerPosEvent(clickedPoint.point);
 				currentDownGUIButton=currentOverGUIButton=tmpMyGUIButton;
+			}else{
+				currentDownGUIButton=null;
 			}
 		}else if(InputHandler.GetMouseButtonUp()){
 			if(globalMouseUpEvent != null){

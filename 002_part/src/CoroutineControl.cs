@@ -1,9 +1,9 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 public class CoroutineControl : MonoBehaviour {
     public static CoroutineControl instance;
-    private Action _laterAction;
     /// <summary>
     /// These are shared instances, so yields don't allocate a new WaitForSeconds.
     /// </summary>
@@ -18,13 +18,13 @@ public class CoroutineControl : MonoBehaviour {
 
     public void DoLater(Action action,float time)
     {
-        _laterAction=action;
-        // Invoke finds the method by name, so DoLaterAction must keep that name.
-        base.Invoke("DoLaterAction",time);
+        // Each call waits on its own, so a second call before the first delay ends keeps both actions.
+        base.StartCoroutine(DoLaterAction(action,time));
     }
 
-    private void DoLaterAction()
+    private IEnumerator DoLaterAction(Action action,float time)
     {
-        _laterAction();
+        yield return new WaitForSeconds(time);
+        action();
     }
 }

@@ -344,6 +344,7 @@ public class BootLoader : iMonoBehaviour , IProfilingDelegate {
 		if (!GameStateManager.Restore())
 		{
 			Watchdog.LogError("[BootLoader]*** BootLoader restore flow failed (restore data corrupted) ***");
+			Game.restoreOnResume = false;
 			NormalFlow();
 		}
 		else
@@ -353,6 +354,7 @@ public class BootLoader : iMonoBehaviour , IProfilingDelegate {
 			if (!ResourcesManager.BundleManager.BundleDatabase.QuickIntegrityValidation())
 			{
 				Watchdog.LogError("[BootLoader]*** BootLoader restore flow failed (local bundles invalid) ***");
+				Game.restoreOnResume = false;
 				NormalFlow();
 			}
 			else
