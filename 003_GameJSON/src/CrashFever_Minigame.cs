@@ -211,6 +211,9 @@ public class CrashFever_Minigame : CommonSpecialMiniGame
     protected override void _DestroyForEachMiniGame()
     {
         DestroyAllRunestones();
+        UpdateControl.myEvent -= InputCheck;
+        UpdateControl.myEvent -= CheckIfIdleTimeForResetCombo;
+        UpdateControl.myEvent -= DropRunestone;
         UpdateControl.myEvent -= TimeCount;
 
         base._DestroyForEachMiniGame();
@@ -273,7 +276,7 @@ public class CrashFever_Minigame : CommonSpecialMiniGame
             ChangeAllPhysics(false);
             CheckTappedRunestone();
         }
-        else if (CheckReleaseTouch())
+        else if (CheckReleaseTouch() && !isDestroying)
         {
             currentPressedRunestoneCollider = null;
             // With an empty chain the coroutine only unfreezes physics.

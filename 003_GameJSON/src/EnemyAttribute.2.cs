@@ -479,7 +479,7 @@ public abstract partial class EnemyAttribute
 			{
 				new SO_IncreaseAbility(PlayerMonsterGetType.BASE_ON_RACE, new int[8] { 1, 2, 4, 5, 6, 8, 11, 10 }, 0.2f, 0.2f, 1f, null, -1, 0, false, SO_IncreaseAbility.SpeicalCardIconEffect.NONE, SO_IncreaseAbility.SpecialHpBarEffect.NONE, false, 0),
 				new SO_IncreaseAbility(PlayerMonsterGetType.BASE_ON_RACE, new int[1] { 3 }, 1.8f, 1.8f, 1f, null, -1, 0, false, SO_IncreaseAbility.SpeicalCardIconEffect.NONE, SO_IncreaseAbility.SpecialHpBarEffect.NONE, false, 0)
-			}, true, true, false, false, 0);
+			}, true, true, false, false, 1014);
 		case 10158:
 			return new GenericEA(IconIndex.NONE, null, new SkillOutcome[2]
 			{

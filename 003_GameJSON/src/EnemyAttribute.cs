@@ -99,7 +99,7 @@ public abstract class EnemyAttribute
         }
         if (counter != 0)
         {
-            ArrayLib.RemoveRange(blockRate, counter, blockRate.Length - counter);
+            System.Array.Resize(ref blockRate, counter);
             return true;
         }
         return false;

@@ -144,8 +144,8 @@ public class FallenHalosStatus : EnemyStatus
     }
     private void AlterToEnemyDamageFunc(PlayerMonsterInstance attacker, ref float damage, ref int elemet, EnemyInstance enemyInstance, ref bool ignoreElement, bool isTesting, int attackType)
     {
-        // Any player attacker sets the flag here, not only the listed IDs.
-        if (attacker != null && !isTesting)
+        // Any player attacker hitting this marked enemy sets the flag here, not only the listed IDs.
+        if (attacker != null && !isTesting && enemyInstance == this._enemyInstance)
         {
             if (AttackType.IsAttackType(4, attackType) || AttackType.IsAttackType(2, attackType))
             {

@@ -45,6 +45,7 @@ public class ModeChangeEA: EnemyAttribute {
 		SkillInstance.alterToEnemyDamageEvent -= DefenceMode;
 		SkillInstance.alterToPlayerDamageEvent -= AttackUpMode;
 		SkillInstance.separateEnemyAttackEvent -= new VoidDelegateEIBoolRefFloat(DoubleAttackMode);
+		SkillInstance.endWholeRoundEvent-= ModeChange;
 	}
 
 	public override void Save(int[] saveArray, ref int saveArrayCounter)

@@ -480,7 +480,7 @@ public abstract partial class PassiveSkill2 : SkillInstance
         }
         else
         {
-            return _targetPassiveSkill.groupId == passiveSkill.groupId;
+            return _targetPassiveSkill != null && _targetPassiveSkill.groupId == passiveSkill.groupId;
         }
     }
 }

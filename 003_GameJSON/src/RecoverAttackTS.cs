@@ -162,11 +162,14 @@ public class RecoverAttackTS : PartySkill
         this.isEnabled = true;
         // Scaled by the number of activating monsters; for example, 0.5 with 2 monsters gives 1.0.
         this._adjustedMultiplier = this._multiplier * this._numActivatedMonsters;
+        this.SkillInstance.getAlterPlayerHPEvent -= this.GetAlterPlayerHPFunc;
         this.SkillInstance.getAlterPlayerHPEvent += this.GetAlterPlayerHPFunc;
     }
 
     public override void DeActivate()
     {
+        this.isEnabled = false;
+        this.SkillInstance.getAlterPlayerHPEvent -= this.GetAlterPlayerHPFunc;
     }
 
     void GetAlterPlayerHPFunc(float magnitude)

@@ -216,4 +216,9 @@ public class ZodiacTerrain : RepeatTerrain
         go.SetActive(false);
         go.SetActive(true);
     }
+
+    void OnDestroy()
+    {
+        SkillInstance.alterToEnemyDamageAfterDefenceEvent -= this.EnemyDamage;
+    }
 }
