@@ -655,17 +655,17 @@ public class EraseGemAndDamage_V3 : EraseGemBase
             switch (_damageElement_ToUse)
             {
                 case -1:
-                    _damageElement = _defaultPlayerMonsterInstance.mData.mElement;
+                    _damageElement_ToUse = _defaultPlayerMonsterInstance.mData.mElement;
                     break;
                 default:
                     break;
             }
             Labyrinth.DoSingleAttackPredit(
                 Labyrinth.BattleZoneEnemy[i].Hurt((_defaultPlayerMonsterInstance.mData.mAttack * _damagePercent),
-                                                _damageElement,
+                                                _damageElement_ToUse,
                                                 _defaultPlayerMonsterInstance,
                                                 ignoreOtherFactor: true,
-                                                hurtEffect: SkillInstance.lab.GetEffect2(_damageElement),
+                                                hurtEffect: SkillInstance.lab.GetEffect2(_damageElement_ToUse),
                                                 shouldShowNegativeEffectTiming: true,
                                                 do_Skip_Resist_Guard_Check: true,
                                                 ignoreReduceHurtSkill: false,

@@ -27,19 +27,19 @@ public class ExtraAttack_EraseCardsElement_PS : PartySkill
 
     protected override void _Activate()
     {
-        // Slots line up with _cardIDs. A card that is not in the party leaves its slot null, and
-        // DeActivate skips null slots.
-        this._extraAttackSkill = new GenericPS[this._cardIDs.Count];
+        // Slots line up with LevelPlayerMonster. A monster whose card is not listed leaves its slot
+        // null, and DeActivate skips null slots.
+        this._extraAttackSkill = new GenericPS[Labyrinth.LevelPlayerMonster.Count];
         for (int i = 0; i < this._cardIDs.Count; i++)
         {
             for (int j = 0; j < Labyrinth.LevelPlayerMonster.Count; j++)
             {
                 if (this._cardIDs[i] == Labyrinth.LevelPlayerMonster[j].mData.mData.cardId)
                 {
-                    this._extraAttackSkill[i] = new GenericPS(
+                    this._extraAttackSkill[j] = new GenericPS(
                         new SC_NumElementAte(1, true, true, false, true, false, Labyrinth.LevelPlayerMonster[j].mData.mElement),
                         new SO_ExtraAttackV3(this._type, this._element, this._damagePercent, this._extraAttackCount, this._considerDefence, new GetPlayersObj(PlayerMonsterGetType.SELF), true, null, false, false, false, null, this._overrideExtraAttackCount));
-                    _extraAttackSkill[i].Activate(Labyrinth.LevelPlayerMonster[j]);
+                    _extraAttackSkill[j].Activate(Labyrinth.LevelPlayerMonster[j]);
                 }
             }
         }
@@ -53,9 +53,9 @@ public class ExtraAttack_EraseCardsElement_PS : PartySkill
             {
                 // Monsters are matched by card ID again, so the party must be unchanged since
                 // _Activate.
-                if (this._cardIDs[i] == Labyrinth.LevelPlayerMonster[j].mData.mData.cardId && this._extraAttackSkill[i] != null)
+                if (this._cardIDs[i] == Labyrinth.LevelPlayerMonster[j].mData.mData.cardId && this._extraAttackSkill[j] != null)
                 {
-                    this._extraAttackSkill[i].DeActivate(Labyrinth.LevelPlayerMonster[j]);
+                    this._extraAttackSkill[j].DeActivate(Labyrinth.LevelPlayerMonster[j]);
                 }
             }
         }

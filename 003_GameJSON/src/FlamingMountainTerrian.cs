@@ -377,6 +377,6 @@ public class FlamingMountainTerrian : RepeatTerrain {
 
     void OnDestroy()
     {
-
+        UpdateControl.myEvent -= _UpdateMove;
     }
 }

@@ -261,7 +261,7 @@ public class MoreAttackTimeMoreDamageWithAttackCDReduction : NewEnemyAttribute{
 
 		// Acts only in multiplier mode. A multiplier of 100 or more makes the hit ignore damage
 		// reduction, matching the full-max-HP hit in AlterToPlayerDamageFunc.
-		if (_hpPercentAttack == null && _overrideAttackMultiplier != null) {
+		if (enemyInstance == this._enemyInstance && _hpPercentAttack == null && _overrideAttackMultiplier != null) {
 
 			int CD_Index = Mathf.Clamp (this.numTimeEnemyAttacked, 0, this._overrideAttackMultiplier.Length - 1);
 

@@ -323,6 +323,7 @@ public class  NegativeStatusEA:NewEnemyAttribute
         SkillInstance.alterToPlayerDamageEvent -= AlterToPlayerHPDamageFunc;
         SkillInstance.beforeEndWholeRoundEvent -= BeforeEndWholeRoundFunc;
         SkillInstance.preEmptiveStrikeEnemyEvent -= PreEmptiveStrikeEnemyFunc;
+        SkillInstance.startMoveGemEvent -= StartMoveGemFunc;
         _enemyInstance.dieEvent -= DieFunc;
         if (_boss5thEffect != null)
         {

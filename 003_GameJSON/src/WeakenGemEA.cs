@@ -153,17 +153,6 @@ public class WeakenGemEA : NewEnemyAttribute
                 break;
             case 7:
                 {
-					if (RestoreGameplay.useNewEnemy) {
-						int numGemWithBomb = GetNumGemWithBomb();
-						if (numGemWithBomb >= _maxNumOfBomb)	return;
-					    for (int i=0; i < _numWhenStart; i++) {
-						    if (numGemWithBomb < _maxNumOfBomb) {
-							    CreateBomb (1, true);
-						    }
-						    numGemWithBomb++;
-					    }
-                    }
-
                     if (_willResetIfPlayerDied)
                     {
                         SkillInstance.gameOverEvent += RetrySuccessFunc;
@@ -258,6 +247,8 @@ public class WeakenGemEA : NewEnemyAttribute
         SkillInstance.retrySuccessEvent -= RetrySuccessFunc;
         SkillInstance.endWholeRoundEvent -= EndWholeRoundFuncChooseRandomToWeaken;
         SkillInstance.beforeEndWholeRoundEvent -= PerformEnemyAttackFunc;
+        _enemyInstance.dieEvent -= DieFunc;
+        _enemyInstance.dieEvent -= DieFunc2;
 
         if (_removeAfterDieTime == 0 && _removeIfDie)
         {
@@ -406,7 +397,7 @@ public class WeakenGemEA : NewEnemyAttribute
 			&& _enemyInstance.mData.mCurrentHP > 1) {
             _hadChange = false;
             var temp = new List<int>();
-            for (int i = 0; i < 30; i++) {
+            for (int i = Puzzle.numOfPuzzleGem - 30; i < Puzzle.numOfPuzzleGem; i++) {
                 if (!temp.Contains(Puzzle.protectedInstance.puzzleGems[i].element) && Puzzle.protectedInstance.puzzleGems[i].element != _element) {
                     temp.Add(Puzzle.protectedInstance.puzzleGems[i].element);
                 }
@@ -779,15 +770,17 @@ public class WeakenGemEA : NewEnemyAttribute
         allGemStatus.Clear();
 
 		for (int i = 0; i < saveArray.Length - 4; i++) {
-            if (saveArray[i] < Puzzle.protectedInstance.puzzleGems.Length)
+            // Save reduces positions by 18 when there are more than 6 vertical lines; add it back.
+            int pos = Puzzle.vertLineCount > 6 ? saveArray[i] + (3 * 3 * 2) : saveArray[i];
+            if (pos < Puzzle.protectedInstance.puzzleGems.Length)
             {
-                for (int j = 0; j < Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus.Count; j++)
+                for (int j = 0; j < Puzzle.protectedInstance.puzzleGems[pos].gemStatus.Count; j++)
                 {
-                    if (Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus[j].GetType() == _gemStatus.GetType())
+                    if (Puzzle.protectedInstance.puzzleGems[pos].gemStatus[j].GetType() == _gemStatus.GetType())
                     {
-                        var t = (WeakenGemStatus)Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus[j];
+                        var t = (WeakenGemStatus)Puzzle.protectedInstance.puzzleGems[pos].gemStatus[j];
                         t._statusCounter = allGemStatus;
-                        allGemStatus.Add(Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus[j]);
+                        allGemStatus.Add(Puzzle.protectedInstance.puzzleGems[pos].gemStatus[j]);
                     }
                 }
             }

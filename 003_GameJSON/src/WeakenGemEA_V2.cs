@@ -277,6 +277,8 @@ public class WeakenGemEA_V2 : NewEnemyAttribute
         SkillInstance.separateEnemyAttackEvent -= SeparateEnemyAttackFunc2;
         SkillInstance.fingerDownEvent -= FingerDownFunc;
         SkillInstance.changePuzzleGemEvent -= ChangePuzzleGemFunc;
+        _enemyInstance.dieEvent -= DieFunc;
+        _enemyInstance.dieEvent -= DieFunc2;
 
         if (_removeAfterDieTime == 0 && _removeIfDie)
             RemoveAllBomb();
@@ -656,18 +658,20 @@ public class WeakenGemEA_V2 : NewEnemyAttribute
         allGemStatus.Clear();
         for (int i = 0; i < saveArray.Length - 2; i++)
         {
+            // Save stores positions 18 lower on boards with more than six columns; add it back.
+            int pos = Puzzle.vertLineCount > 6 ? saveArray[i] + 18 : saveArray[i];
             // Positions outside the board are ignored.
-            if (saveArray[i] < Puzzle.protectedInstance.puzzleGems.Length)
+            if (pos < Puzzle.protectedInstance.puzzleGems.Length)
             {
-                for (int j = 0; j < Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus.Count; j++)
+                for (int j = 0; j < Puzzle.protectedInstance.puzzleGems[pos].gemStatus.Count; j++)
                 {
-                    if (Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus[j].GetType() == _gemStatus.GetType())
+                    if (Puzzle.protectedInstance.puzzleGems[pos].gemStatus[j].GetType() == _gemStatus.GetType())
                     {
                         // The cast relies on the template type being WeakenGemStatus. Reloaded
                         // statuses are pointed back at this ability's list.
-                        WeakenGemStatus newStatus = (WeakenGemStatus)Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus[j];
+                        WeakenGemStatus newStatus = (WeakenGemStatus)Puzzle.protectedInstance.puzzleGems[pos].gemStatus[j];
                         newStatus._statusCounter = allGemStatus;
-                        allGemStatus.Add(Puzzle.protectedInstance.puzzleGems[saveArray[i]].gemStatus[j]);
+                        allGemStatus.Add(Puzzle.protectedInstance.puzzleGems[pos].gemStatus[j]);
                     }
                 }
             }
