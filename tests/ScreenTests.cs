@@ -144,7 +144,7 @@ public class ScreenTests : EngineTest
 	}
 
 	[Fact]
-	public void ListView_RecyclesRowsWhileScrolling_TapReachesTheItem_GoTopThenGoBottomOnASecondTap()
+	public void ListView_RecyclesRowsWhileScrolling_TapReachesTheItem_GoTopThenGoBottomOnASecondTap_AShortListStaysAtOnce()
 	{
 		Social_ContactList_View view = OpenContacts(Enumerable.Range(0, 20).Select(Contact).ToList());
 		ScrollMenuOptionFriend[] rows = view.GetComponentsInChildren<ScrollMenuOptionFriend>();
@@ -173,6 +173,11 @@ public class ScreenTests : EngineTest
 
 		view = OpenContacts(view.viewData.paramObject<List<Helper>>(Social_ContactList_View.KEY_LIST_OF_CONTACTS));
 		Assert.Equal(20 * 100f - Common.LIST_PREFAB_SCROLL_HEIGHT, view.GetComponentInChildren<ScrollMenuOptionFriend>().transform.parent.localPosition.y);
+
+		bool arrived = false;
+		view = OpenContacts(Enumerable.Range(0, 3).Select(Contact).ToList());
+		Assert.Equal(0f, view.GetComponentInChildren<ListPrefab>().GoToPosition(100f, () => arrived = true));
+		Assert.True(arrived);
 	}
 
 	[Fact]

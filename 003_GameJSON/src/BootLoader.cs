@@ -283,15 +283,14 @@ public class BootLoader : iMonoBehaviour , IProfilingDelegate {
 			Watchdog.Log("[HandleNotificationOpened] message " + message);
 			Debug.Log("[HandleNotificationOpened] message " + message);
 			
-			// pair.Value.ToString() throws NullReferenceException if a value in the payload is
-			// null.
+			// A null value in the payload is read as an empty string.
 			foreach(KeyValuePair<string, object> pair in additionalData)
 			{
 				Watchdog.Log("[additional Data ] string = " + pair.Key);
-				Watchdog.Log("[additional Data ] object = " + pair.Value.ToString());
+				Watchdog.Log("[additional Data ] object = " + System.Convert.ToString(pair.Value));
 
 				Debug.Log("[additional Data ] string = " + pair.Key);
-				Debug.Log("[additional Data ] object = " + pair.Value.ToString());
+				Debug.Log("[additional Data ] object = " + System.Convert.ToString(pair.Value));
 
 
 				// Every matching key is passed on to the deeplink handler, but the two statics
@@ -299,8 +298,8 @@ public class BootLoader : iMonoBehaviour , IProfilingDelegate {
 				if(pair.Key.Contains(Core.Config.LINE_DEEPLINK_VIEWINDEX_TAG))
 				{
 					oneSignalKeyString = pair.Key;
-					oneSignalValueString = pair.Value.ToString();
-					Game.HandleOneSignalDeeplink(pair.Key , pair.Value.ToString());
+					oneSignalValueString = System.Convert.ToString(pair.Value);
+					Game.HandleOneSignalDeeplink(pair.Key , System.Convert.ToString(pair.Value));
 				}
 			}
 		}

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The guild chat. The chat server is not in this build: a sent message goes to the channel's log
-/// here, and an empty one is not sent.
+/// here.
 /// </summary>
 public class ChatManager
 {
@@ -17,10 +17,6 @@ public class ChatManager
 
 	public static void SendIrcMessage(MessageType type, string message, string target)
 	{
-		if (string.IsNullOrEmpty(message))
-		{
-			return;
-		}
 		messages.Add(message);
 		Debug.Log("[Chat] " + type + (string.IsNullOrEmpty(target) ? string.Empty : " to " + target) + ": " + message);
 	}

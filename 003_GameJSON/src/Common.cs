@@ -49,7 +49,7 @@ public class Common
 	}
 
 	/// <summary>A number with thousands separators: 12345 gives "12,345".</summary>
-	public static string number(int value)
+	public static string number(long value)
 	{
 		return value.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
 	}

@@ -33,7 +33,8 @@ public class Guild_Chat_View : View
         btn_OK.onTap += () =>
         {
             AudioController.sfx.Play(ResourcesManager.AudioLoader.SFX.Load(TOS.SfxId.MENUOPTION_CLICK));
-            ChatManager.SendIrcMessage(ChatManager.MessageType.NORMAL, str, string.Empty);
+            if (scrollMessage.text_TM.text.Length > 0)
+                ChatManager.SendIrcMessage(ChatManager.MessageType.NORMAL, str, string.Empty);
         };
 
         wholeScreen.gameObject.SetActive(false);

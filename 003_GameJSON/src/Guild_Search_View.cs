@@ -11,7 +11,7 @@ public class Guild_Search_View : View
 
     public ContainerObject container;
     public TextMesh friendID_TM;
-    public Int32 friendID;
+    public Int64 friendID;
     public string str = string.Empty;
     public TapButton textField;
 
@@ -171,7 +171,7 @@ public class Guild_Search_View : View
             str = str.Remove(MAXLENGTH, str.Length - MAXLENGTH);
         }
         str = RemoveNonNumChar(str);
-        Int32.TryParse(str, out friendID);
+        Int64.TryParse(str, out friendID);
         friendID_TM.text = Common.number(friendID);
     }
     void _OpenKeyboard()

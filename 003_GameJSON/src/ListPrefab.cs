@@ -30,6 +30,7 @@ public class ListPrefab : iMonoBehaviour
 	private bool isCheckedBott = false;
 
 	ScrollAlign _scrollAlign;
+	ResourcesManager.PrefabLoader.ID _templatePrefabId;
 	GameObject _itemTemplate;
 	ScrollBar scrollBarInstance;
 
@@ -125,6 +126,7 @@ public class ListPrefab : iMonoBehaviour
 
 		// setting
 		_itemTemplate = ResourcesManager.PrefabLoader.Load<MonoBehaviour>(templatePrefabId).gameObject;
+		_templatePrefabId = templatePrefabId;
 		_showGototopButton = showGototopButton;
 		_scrollAlign = scrollAlign;
 		_overrideItemInitPosX = overrideItemInitPosX;
@@ -166,7 +168,7 @@ public class ListPrefab : iMonoBehaviour
 			_itemList.Add(go);
 
 		}
-		if(_isDifferentPrefabHeight)
+		if(_isDifferentPrefabHeight && _itemShowCount > 0)
 		{
 			// Binds every adapter entry once, cycling through the pooled rows, so all cumulative
 			// heights exist before rows are placed. _SetupAllData(0) later rebinds the rows to the
@@ -202,7 +204,7 @@ public class ListPrefab : iMonoBehaviour
 	private void _CheckScrolling(float restoredPosition)
 	{
 		_PositionChange(true, true);
-		if(_isDifferentPrefabHeight)
+		if(_isDifferentPrefabHeight && _adapter.Count > 0)
 		{
 			// The accumulated total of the last entry is used as the content height when it is
 			// known and differs from the uniform estimate. Otherwise the template height times the
@@ -306,6 +308,17 @@ public class ListPrefab : iMonoBehaviour
 	public virtual void Refresh(ListViewAdapter adapter, bool forceTop = true)
 	{
 		_adapter = adapter;
+
+		// A pool or height list made for fewer entries is made again from the template.
+		if(_itemList.Count < Mathf.Min(Mathf.CeilToInt(_canvasAreaHeight / _itemHeight) + 1, _adapter.Count)
+		   || (_isDifferentPrefabHeight && _itemHeightList.Length < _adapter.Count))
+		{
+			foreach(var item in _itemList)
+			{
+				DestroyObject(item);
+			}
+			Setup(_adapter, _templatePrefabId, itemsContainer.transform.localPosition.y, _showGototopButton, _scrollAlign, _overrideItemInitPosX, true, _isDifferentPrefabHeight);
+		}
 
 		_SetupAllData (_currentCursor);
 
@@ -429,7 +442,7 @@ public class ListPrefab : iMonoBehaviour
 		
 		if(_isDifferentPrefabHeight && _itemHeightList.Length > 1)
 		{
-			if(_itemList[_firstItemIndex].transform.position.y - _canvasAreaTop > _itemHeightList[_firstItemIndex + 1] - _itemHeightList[_firstItemIndex]
+			if(_itemList[_firstItemIndex].transform.position.y - _canvasAreaTop > _itemHeightList[_currentCursor] - (_currentCursor > 0 ? _itemHeightList[_currentCursor - 1] : 0)
 			   &&
 			   _currentCursor + _itemShowCount < _adapter.Count && checkMoveDown)
 			{
@@ -492,7 +505,7 @@ public class ListPrefab : iMonoBehaviour
 				}
 				/** calculate the item's disatance between the current pos to the top of canvas, and compare it to the item height. It must appeared on the screen. */
 				
-				if(_itemList[_index].transform.position.y - _canvasAreaTop < _itemHeightList[_index] &&
+				if(_itemList[_index].transform.position.y - _canvasAreaTop < _itemHeightList[_currentCursor + i - _firstItemIndex] - (_currentCursor + i - _firstItemIndex > 0 ? _itemHeightList[_currentCursor + i - _firstItemIndex - 1] : 0) &&
 				   _itemList[_index].transform.position.y - _canvasAreaTop > -_canvasAreaHeight)
 				{
 					if(firstOneFound)
@@ -901,6 +914,7 @@ public class ListPrefab : iMonoBehaviour
 		}
 
 		iTouch.onGlobalFingerUp -= _OnFingerUp;
+		iTouch.onGlobalFingerMove -= _OnFingerMove;
 	}
 	
 
@@ -1045,6 +1059,16 @@ public class ListPrefab : iMonoBehaviour
 			                          "oncomplete", (System.Action<object>)delegate(object newVal) {
 			                                  if(onComplete != null) onComplete();
 			                          }));
+		}
+		else
+		{
+			// A list that can't scroll stays where it is, as one already at the position does.
+			if(onComplete != null)
+			{
+				onComplete();
+			}
+			
+			return 0;
 		}
 		
 		return 0.90000004f;

@@ -53,6 +53,7 @@ public abstract class ListView : View
 		if(listPrefab != null)
 		{
 			listPrefab.WillExit();
+			listPrefab.onItemTapped -= OnItemTapped;
 		}
 	}
 	
