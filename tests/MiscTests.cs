@@ -15,6 +15,19 @@ public class MiscTests : EngineTest
 	}
 
 	[Fact]
+	public void AniCont_UV_ShowsEachUVSetForItsInterval()
+	{
+		Vector2[] first = { Vector2.zero }, second = { Vector2.one };
+		var ani = new AniCont_UV { mesh = new Mesh(), uvArray = new[] { new V2Array { x = first }, new V2Array { x = second } }, timeInBetween = new[] { 0.1f, 0.1f } };
+		for (int i = 0; i < 6; i++) ani.UpdateUV();
+		Assert.Equal(second, ani.mesh.uv);
+		ani.UpdateUV();
+		Assert.Equal(second, ani.mesh.uv);
+		for (int i = 0; i < 6; i++) ani.UpdateUV();
+		Assert.Equal(first, ani.mesh.uv);
+	}
+
+	[Fact]
 	public void Redeem_DL_ReadsCampaignChannelAndRedeem_AndFailsWithoutRedeem()
 	{
 		Redeem_DL ok = Redeem_DL.Create(new DeepLinkData { Query = "?Campaign=spring&channel=line&redeem=AB12" }, out bool success);
@@ -22,6 +35,8 @@ public class MiscTests : EngineTest
 		Assert.Equal(new[] { "spring", "line", "AB12" }, ok.Data);
 
 		Redeem_DL.Create(new DeepLinkData { Query = "?campaign=spring&channel=line" }, out success);
+		Assert.False(success);
+		Redeem_DL.Create(new DeepLinkData { Query = "?campaign=spring&redeem" }, out success);
 		Assert.False(success);
 	}
 
@@ -242,5 +257,28 @@ public class MiscTests : EngineTest
 		EngineLoop.RunSeconds(1f);
 		Assert.Equal(1, closed);
 		Assert.True(anim == null);
+	}
+
+	[Fact]
+	public void StageClearAnimation_ATapAfterTheTimeoutClosesItOnce()
+	{
+		var anim = new GameObject("stageclear").AddComponent<StageClearAnimation>();
+		anim.background_GO = new GameObject("bg", typeof(MeshRenderer));
+		anim.lightOverlay_GO = new GameObject("light", typeof(MeshRenderer));
+		anim.shield_Sprite = Part<tk2dSprite>("shield");
+		anim.shieldOverlay_Sprite = Part<tk2dSprite>("shieldOverlay");
+		anim.littleDialog_Sprite = Part<tk2dSlicedSprite>("dialog");
+		anim.flare01_Sprite = Part<tk2dSprite>("flare1");
+		anim.flare02_Sprite = Part<tk2dSprite>("flare2");
+		anim.stageClear_Sprite = Part<tk2dSprite>("stageClear");
+		anim.title_TM = TextPart("title", 10f).textmesh;
+		anim.message_TM = TextPart("message", 10f).textmesh;
+		anim.tapDetection_Btn = Part<Button>("tap");
+		int closed = 0;
+		anim.PlayStep1(() => closed++, "Stage clear", "Floor 3");
+		EngineLoop.RunSeconds(6.2f);
+		anim.tapDetection_Btn.Tap();
+		EngineLoop.RunSeconds(2f);
+		Assert.Equal(1, closed);
 	}
 }

@@ -158,13 +158,13 @@ public class StartTests : EngineTest
 		Assert.Equal(shortcuts + 1, NativePlugins.shortcutsCreated);
 	}
 
-	static MiscTextureMaterialLoader Loader(MiscTexture type)
+	static MiscTextureMaterialLoader Loader(MiscTexture type, Material material = null)
 	{
 		GameObject go = new GameObject("Luck");
 		go.SetActive(false);
 		MiscTextureMaterialLoader loader = go.AddComponent<MiscTextureMaterialLoader>();
 		loader.MainTextureName = "Luck";
-		loader.Material = new Material();
+		loader.Material = material ?? new Material();
 		loader.Type = type;
 		go.SetActive(true);
 		return loader;
@@ -183,7 +183,11 @@ public class StartTests : EngineTest
 		UnityEngine.Object.Destroy(first.gameObject);
 		EngineLoop.RunFrame();
 		Assert.True(texture != null);
+		MiscTextureMaterialLoader sharing = Loader(MiscTexture.Menu, second.Material);
 		UnityEngine.Object.Destroy(second.gameObject);
+		EngineLoop.RunFrame();
+		Assert.True(texture != null);
+		UnityEngine.Object.Destroy(sharing.gameObject);
 		EngineLoop.RunFrame();
 		Assert.True(texture == null);
 
@@ -201,6 +205,7 @@ public class StartTests : EngineTest
 	{
 		Host.RegisterScenes();
 		Core.expansionLoaded = false;
+		Assert.NotNull(ResourcesManager.PrefabLoader.Load<DialogSelectionButton>(ResourcesManager.PrefabLoader.ID.DialogSelectionButton_Prefab));
 		BootLoader.isReloadBtnShow = false;
 		BootLoader.ReloadScene();
 		EngineLoop.RunFrame();

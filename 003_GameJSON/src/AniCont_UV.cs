@@ -11,6 +11,7 @@ public class AniCont_UV : AniOne {
     timePassed += Time.deltaTime;
     if (timePassed>timeInBetween[counter])
     {
+      timePassed = 0f;
       counter++;
       // Loops back to the first UV set; timeInBetween needs as many entries as uvArray.
       if (counter >= uvArray.Length)

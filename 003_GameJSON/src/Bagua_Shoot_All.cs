@@ -52,7 +52,7 @@ public class Bagua_Shoot_All : GamePlayEffectBase {
           new VoidDelegateFloatRefBool(delegate (float value, ref bool isEN)
           {
               // Grows x and z from 170 to 500 over 0.65s.
-              bagua_Glow_T.localScale = new Vector3(value, bagua_Glow_T.localScale.z, value);
+              bagua_Glow_T.localScale = new Vector3(value, bagua_Glow_T.localScale.y, value);
           }),
           new Keyframe(0.0f, 170.0f), //Start Value  
           new Keyframe(0.65f, 500f));  //0.65秒的時候到終點  

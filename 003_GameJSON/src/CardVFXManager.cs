@@ -24,9 +24,10 @@ public class CardVFXManager : MonoBehaviour
         if (cardEffectList == null) {
             cardEffectList = new GameObject[VFX.Length];
         }
-        // Hides the previous effect and restores every background before applying the new type;
-        // type 3 then hides two of them again.
+        // Hides the previous effect and its light and restores every background before applying
+        // the new type; type 3 then hides two of them again.
         VFX[_effectType].SetActive(false);
+        light_GO.SetActive(false);
         foreach (var item in cardBackground_GOs) {
             item.SetActive(true);
         }

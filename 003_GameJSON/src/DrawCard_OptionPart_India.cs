@@ -185,6 +185,8 @@ public class DrawCard_OptionPart_India : DrawCard_OptionPart
     {
         if (bigReward)
         {
+            // lightScale is stored already scaled, so the unscaled start size is read once here.
+            float startScale = lightScale / (lightScaleSize * Common.SCALE_TO_169_RATIO);
             iTween.ValueTo(WheelMovingCenter, iTween.Hash(new object[] {
             "from", 0f,
             "to", 1f,
@@ -193,7 +195,7 @@ public class DrawCard_OptionPart_India : DrawCard_OptionPart
             "onupdate", (System.Action<object>)(newVal =>
             {
                 // Passing limit false lets the burst grow past maxLightScaleSize.
-                ChangeLightEffect(1f, lightScale + ((float)newVal * 6f), false);
+                ChangeLightEffect(1f, startScale + ((float)newVal * 6f), false);
             })
         }));
         }

@@ -36,7 +36,8 @@ public class FontChecking : MonoBehaviour {
         width += info.width * tm.characterSize / 10;
       }
     }
-    tc.Text = tm.text;
+    if (tc != null)
+      tc.Text = tm.text;
     rendererWidth = tm.renderer.bounds.size.x;
     height = (float)Common.GetAccurateBoundHeight (tm);
     rendererHeight = tm.renderer.bounds.size.y;

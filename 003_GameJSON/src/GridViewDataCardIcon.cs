@@ -980,8 +980,10 @@ public class GridViewDataCardIcon : GridOption {
         addOn.selected_Sprite.SetSprite( _dci.collectionData, "iconSelected" );
         addOn.selectedAura_Sprite.SetSprite( _dci.collectionData , "iconSelectedAura" );
 
-        addOn.race_Sprite.SetSprite(_dci.collectionData, Common.Race2SpriteWithoutBg(monsterData.type));
-        addOn.element_Sprite.SetSprite(_dci.collectionData, Common.Element2SpriteColorOnly(monsterData.element));
+        if(monsterData != null){
+            addOn.race_Sprite.SetSprite(_dci.collectionData, Common.Race2SpriteWithoutBg(monsterData.type));
+            addOn.element_Sprite.SetSprite(_dci.collectionData, Common.Element2SpriteColorOnly(monsterData.element));
+        }
         //Load the ingredient indicies, track its selected in the paged selection grid view
         if ( Game.runtimeData.selectionGridView != null && Game.runtimeData.selectionGridView.selectedIds != null ) {
             // The indices are rebuilt from the selection grid. Every slot holding this monster id
@@ -1023,7 +1025,7 @@ public class GridViewDataCardIcon : GridOption {
 
 
         // The rarity background and overlay materials are applied only in the whitelisted views.
-        if ( _viewsWhiteList.Contains( ViewController.currentViewIndex ) )  {
+        if ( _viewsWhiteList.Contains( ViewController.currentViewIndex ) && monsterData != null )  {
             addOn.cardBackground_Renderer.enabled = true;
             addOn.cardBackground_Renderer.sharedMaterial = PresetAnimation.GetCardIconBackgroundMaterial( monsterData.rare , monsterData.star , ( Element.ID ) monsterData.attribute , monsterData.supremeEvolveRate );
             addOn.overlayShinning_Renderer.enabled = true;
@@ -1137,8 +1139,11 @@ public class GridViewDataCardIcon : GridOption {
             addOn.soulUp_GO.SetActive(false);
         }
 
+        if ( _soulUpAndExpUpCoroutine != null ) {
+            StopCoroutine( _soulUpAndExpUpCoroutine );
+        }
         if ( addOn.soulUp_GO.activeSelf && addOn.expUp_GO.activeSelf ) {
-            StartCoroutine( SoulUpAndExpUpAnimation() );
+            _soulUpAndExpUpCoroutine = StartCoroutine( SoulUpAndExpUpAnimation() );
         }
 
         //Selection Sprites reset for cards
@@ -1737,6 +1742,7 @@ public class GridViewDataCardIcon : GridOption {
     }
 
     private Card _card;
+    private Coroutine _soulUpAndExpUpCoroutine;
     private Rune _rune;
     private RuneEssence _runeEssence;
     private Merchandise _merchandise;

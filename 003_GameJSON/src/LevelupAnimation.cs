@@ -109,6 +109,8 @@ public class LevelupAnimation : UnityEngine.MonoBehaviour
 
     public void PlayStep4()
     {
+        // Step 4 runs once: a tap after the timeout finds no handler left.
+        tapDetection_Btn.CleanEvents();
         iTween.Stop(shieldOverlay_Sprite.gameObject);
 
         iTween.ValueTo(shieldOverlay.gameObject, iTween.Hash(

@@ -106,11 +106,12 @@ public class MiscTextureMaterialLoader : MonoBehaviour
 		if (Material != null)
 		{
 			bool add = false;
-			// A cached texture is reused only when the material's slot is still empty. Each reuse
+			// A cached texture is reused, also when a shared material already holds it. Each reuse
 			// adds one to the count.
-			if (MainTextureName != null && MainTextureName != string.Empty && LoadedTextureCache.ContainsKey(MainTextureName) && LoadedTextureCache[MainTextureName] != null && Material.HasProperty("_MainTex") && Material.GetTexture("_MainTex") == null) {
+			if (MainTextureName != null && MainTextureName != string.Empty && LoadedTextureCache.ContainsKey(MainTextureName) && LoadedTextureCache[MainTextureName] != null && Material.HasProperty("_MainTex")) {
 				Material.SetTexture("_MainTex", LoadedTextureCache[MainTextureName]);
 				++LoadedTextureCount[MainTextureName];
+				add = true;
 			}
 			else if (MainTextureName != null && MainTextureName != string.Empty && Material.HasProperty("_MainTex") && !LoadedTextureCache.ContainsKey(MainTextureName)) {
 				Texture2D tex = null;

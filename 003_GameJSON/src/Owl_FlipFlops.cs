@@ -164,6 +164,7 @@ public class Owl_FlipFlops : GamePlayEffectBase
 	/// </summary>
 	void OnDestroy()
 	{
+		UpdateControl.myEvent -= RotationUpdate1;
 		UpdateControl.myEvent -= RotationUpdate2;
 	}
 

@@ -59,7 +59,7 @@ public class Redeem_DL{
 		foreach (string s in keyValues) {
 			string[] keyValue = s.Split (delim);
 			for (int i = 0; i < len; i++) {
-				if(keyValue[0].ToLower().Equals(ATTRIBUTES[i])) {
+				if(keyValue.Length > 1 && keyValue[0].ToLower().Equals(ATTRIBUTES[i])) {
 					_data [i] = keyValue [1];
 					break;
 				}

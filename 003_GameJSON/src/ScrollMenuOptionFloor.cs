@@ -241,6 +241,7 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
         }
         else if (floor.isChallengeFloor)
         {
+            limitation_Sprite.gameObject.SetActive(false);
             _panel.panelType = ScrollMenuOptionPanel.PanelType.TYPE_D;
             cardIcon.SetShinningBorder(true, Color.white);
         }
@@ -255,6 +256,12 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
             _panel.panelType = ScrollMenuOptionPanel.PanelType.TYPE_A;
         }       
 	
+		// Only a locked elite floor shows the free text box, so a reused option hides it first.
+		if (scrollMenuOptionFreeTextBox != null)
+		{
+			scrollMenuOptionFreeTextBox.gameObject.SetActive(false);
+		}
+
 		// The purchase layout is used only when all of these hold: this floor is in a purchase
 		// zone, the current zone is one too, and the selected merchandise is a stage purchase for
 		// this exact stage.
@@ -450,6 +457,7 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
         // status_Sprite is passed along so that the star animation alternates with the status
         // badge.
         floorStars.Setup(floor);
+		state2Sprites.Clear();
 		state2Sprites.Add(status_Sprite);
         floorStars.SwapSpriteAnimation(floorStars.shownSprite, state2Sprites.ToArray());
     }
@@ -472,6 +480,7 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
         // condition status.
         if (Game.runtimeData.user.conditionFloorStatus.ContainsKey(floor.floorId))
         {
+            state2Sprites.Clear();
             state2Sprites.Add(status_Sprite);
             floorDiamonds.SwapSpriteAnimation(floorDiamonds.diamonds, state2Sprites.ToArray());
         }

@@ -114,6 +114,8 @@ public class SkillLvUpAnimation : iMonoBehaviour
 
     public void PlayStep4()
     {
+        // Step 4 runs once: a tap after the timeout finds no handler left.
+        tapDetection_Btn.CleanEvents();
         iTween.Stop(shield_Sprite.gameObject);
 
         iTween.ValueTo(shield_Sprite.gameObject, iTween.Hash(

@@ -21,7 +21,7 @@ public class SlashAttack : GamePlayEffectBase
 			{
 				transform.position = new UnityEngine.Vector3( 2,-2.5f ,GUILib.getLayerZPos(8)  );
 			}
-			transform.eulerAngles = new UnityEngine.Vector3( 0,0, UnityEngine.Random.Range( 0,1) *180 + 90 + UnityEngine.Random.Range( -25f, 25f ) );
+			transform.eulerAngles = new UnityEngine.Vector3( 0,0, UnityEngine.Random.Range( 0,2) *180 + 90 + UnityEngine.Random.Range( -25f, 25f ) );
 			bigGroup.SetActive( true );
 
 			// Big-group slashes live 1.5 s; the single-target small group lives 1 s.
@@ -40,7 +40,7 @@ public class SlashAttack : GamePlayEffectBase
 			}else
 			{
 				transform.position = new UnityEngine.Vector3( 2 ,-1 ,GUILib.getLayerZPos(-14) );
-				transform.eulerAngles = new UnityEngine.Vector3( 0,0, UnityEngine.Random.Range( 0,1) *180 + 90 + UnityEngine.Random.Range( -25f, 25f ) );
+				transform.eulerAngles = new UnityEngine.Vector3( 0,0, UnityEngine.Random.Range( 0,2) *180 + 90 + UnityEngine.Random.Range( -25f, 25f ) );
 				bigGroup.SetActive( true );
 				StartCoroutine( DelayCameraAnimation( ) );
 				

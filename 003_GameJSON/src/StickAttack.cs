@@ -161,7 +161,7 @@ public class StickAttack : GamePlayEffectBase
 		yield return new UnityEngine.WaitForSeconds( 0.1f * 10/6f );
 		
 		UnityEngine.Vector3 v3Val = new UnityEngine.Vector3( 0.2f , 0.2f , 0.2f );
-		while( stickParent.localScale.x < 0.45f && stopCoroutine == true )
+		while( stickParent.localScale.x < 0.45f && stopCoroutine == false )
 		{
 			stickParent.localScale += new UnityEngine.Vector3( v3Val.x*UnityEngine.Time.deltaTime , v3Val.y * UnityEngine.Time.deltaTime , v3Val.z * UnityEngine.Time.deltaTime);
 			yield return new UnityEngine.WaitForSeconds( UnityEngine.Time.deltaTime );

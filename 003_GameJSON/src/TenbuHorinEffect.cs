@@ -108,11 +108,11 @@ public class TenbuHorinEffect : MonoBehaviour
 
         // lower bgm sound volume
         _oldVolume = AudioController.bgm.volume;
+        InactivatePuzzle.StartDarken();
         // Ducks the BGM to 0.15 over 0.6s, the same length as the wait below. A track already at
         // or below 0.15 is left untouched.
         if (AudioController.bgm.volume > 0.15f)
         {
-            InactivatePuzzle.StartDarken();
             iTween.ValueTo(gameObject, iTween.Hash("from", _oldVolume, "to", 0.15f, "time", 0.6f, "onupdate", (System.Action<object>)((object newVal) =>
             {
                 AudioController.bgm.volume = (float)newVal;

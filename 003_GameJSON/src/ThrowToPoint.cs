@@ -39,7 +39,7 @@ public class ThrowToPoint : MonoBehaviour {
     var newPos = transform.position;
     _countTime += Time.deltaTime;
 
-    newPos.y += (_verVel * Time.deltaTime) / 1.05f;
+    newPos.y += _verVel * Time.deltaTime;
     newPos.x += _horVel * Time.deltaTime;
 
     _verVel += _gravity * Time.deltaTime;

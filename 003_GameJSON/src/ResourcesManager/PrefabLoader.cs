@@ -60,13 +60,13 @@ public class PrefabLoader : iMonoBehaviour {
         // The name carries the "[RM]" prefix and the enum name, for example "[RM]Icon_Prefab", so
         // loaded clones can be told apart in the hierarchy.
         go.name = "[RM]" + id;
-        // A null parent falls back to the shared holder. This needs Core.expansionLoaded to be
-        // true, or the holder is null.
-        if (t == null) t = instance.transform;
+        // A null parent falls back to the shared holder. Before Core.expansionLoaded is true there
+        // is no holder, and the clone stays at the scene root.
+        if (t == null && instance != null) t = instance.transform;
         // Assigning transform.parent keeps the world position, rotation and scale. That is why
         // scale and position are reassigned below, after parenting, so they count relative to the
         // new parent. Rotation is not reset and keeps its world value.
-        go.transform.parent = t.transform;
+        go.transform.parent = t;
         // Unit scale relative to the parent, whatever scale the template or the parent has.
         go.transform.localScale = Vector3.one;
         // Interpreted in the parent's space, because parenting happens first.
