@@ -442,7 +442,7 @@ public class ListPrefab : iMonoBehaviour
 		
 		if(_isDifferentPrefabHeight && _itemHeightList.Length > 1)
 		{
-			if(_itemList[_firstItemIndex].transform.position.y - _canvasAreaTop > _itemHeightList[_currentCursor] - (_currentCursor > 0 ? _itemHeightList[_currentCursor - 1] : 0)
+			if(_itemList[_firstItemIndex].transform.position.y - _canvasAreaTop > _itemList[_firstItemIndex].GetComponent<ScrollMenuOption>().scrollMenuOptionHeight
 			   &&
 			   _currentCursor + _itemShowCount < _adapter.Count && checkMoveDown)
 			{
@@ -505,7 +505,7 @@ public class ListPrefab : iMonoBehaviour
 				}
 				/** calculate the item's disatance between the current pos to the top of canvas, and compare it to the item height. It must appeared on the screen. */
 				
-				if(_itemList[_index].transform.position.y - _canvasAreaTop < _itemHeightList[_currentCursor + i - _firstItemIndex] - (_currentCursor + i - _firstItemIndex > 0 ? _itemHeightList[_currentCursor + i - _firstItemIndex - 1] : 0) &&
+				if(_itemList[_index].transform.position.y - _canvasAreaTop < _itemList[_index].GetComponent<ScrollMenuOption>().scrollMenuOptionHeight &&
 				   _itemList[_index].transform.position.y - _canvasAreaTop > -_canvasAreaHeight)
 				{
 					if(firstOneFound)
