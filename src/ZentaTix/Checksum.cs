@@ -43,10 +43,10 @@ namespace ZentaTix
             request.getParam.Add("hash", Crypto.MD5(mashup + salt));
 
             return (GetHash(request.queryString, string.Empty) == "nJZV=jNU1WR1Yxm") &&
-                (salt == GetHash(request.queryString).Substring(8, 4));
+                (salt == GetSHA256Hash(request.queryString).Substring(8, 4));
         }
 
-        static string GetHash(string input)
+        static string GetSHA256Hash(string input)
         {
             string returnString = string.Empty;
             System.Security.Cryptography.SHA256Managed crypt = new System.Security.Cryptography.SHA256Managed();

@@ -10,8 +10,7 @@ namespace ZentaTix
 			public static string Encode(string input)
 			{
 				byte[] bytes = System.Text.Encoding.ASCII.GetBytes(input);
-				string s = Convert.ToBase64String(bytes);
-				return s;
+				return Convert.ToBase64String(bytes);
 			}
 		}
 	}
