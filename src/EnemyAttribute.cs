@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public abstract class EnemyAttribute
+public abstract partial class EnemyAttribute
 {
 
     public bool OnGoingWaveSkill = false;
