@@ -13,9 +13,9 @@ public class Bagua_Shoot_All : GamePlayEffectBase {
         transform.localRotation = Quaternion.Euler(new Vector3(0, 180, 0));
 
         // Moves the effect along local z from -1 back to -1.2, then forward to 0.3 by 0.25s,
-        // through cvx. The end of the curve destroys the GameObject.
+        // through SetLocalPosZ. The end of the curve destroys the GameObject.
         AniController Ani_Pos01 = AniLib.Self_AniCurve(
-          new VoidDelegateFloatRefBool(cvx),
+          new VoidDelegateFloatRefBool(SetLocalPosZ),
           new Keyframe(0.0f, -1.0f), //Start Value  
           new Keyframe(0.1f, -1.2f),
           new Keyframe(0.25f, 0.3f));  //0.25秒的時候到終點  
@@ -49,7 +49,7 @@ public class Bagua_Shoot_All : GamePlayEffectBase {
         bagua_Glow_T.eulerAngles = new Vector3(90, 180, 0);
 
         AniController Ani_Scale = AniLib.Self_AniCurve(
-          new VoidDelegateFloatRefBool(delegate (float value, ref bool isEN)
+          new VoidDelegateFloatRefBool(delegate (float value, ref bool isEnd)
           {
               // Grows x and z from 170 to 500 over 0.65s.
               bagua_Glow_T.localScale = new Vector3(value, bagua_Glow_T.localScale.y, value);
@@ -63,7 +63,7 @@ public class Bagua_Shoot_All : GamePlayEffectBase {
         GameObject.Destroy(bagua_Glow_T.gameObject);
     }
 
-    void cvx(float value, ref bool isEnd)
+    void SetLocalPosZ(float value, ref bool isEnd)
     {
         transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, value);
     }

@@ -471,9 +471,9 @@ public class EraseGemAndDamage_V3 : EraseGemBase
         _eraseGemIndex = RandLib.Shuffle(MIntArray.ConvertFromIntArray(_eraseGemIndex.ToArray()),
                                          _eraseGemIndex.Count, _eraseGemIndex.Count, Random.Range(0, 8)).ToIntArray().ToList();
 
-        for (var i_2 = 0; i_2 < _eraseGemIndex.Count; i_2++)
+        for (var i = 0; i < _eraseGemIndex.Count; i++)
         {
-            var gem = Puzzle.protectedInstance.puzzleGems[_eraseGemIndex[i_2]];
+            var gem = Puzzle.protectedInstance.puzzleGems[_eraseGemIndex[i]];
             // Each gem starts from copies of the configured drop settings, so an override for one
             // gem never carries over to the next.
             int[] _dropLv_ToUse = (int[])_dropLv.Clone();
@@ -516,7 +516,7 @@ public class EraseGemAndDamage_V3 : EraseGemBase
                         case 5:
                             // Pattern 5: the first six gems in the shuffled order drop element 2
                             // at level 2. The rest use the configured drop.
-                            if (i_2 < 6)
+                            if (i < 6)
                             {
                                 _dropLv_ToUse = new int[] { 2 };
                                 _dropRaceGem_ToUse = new int[1];
@@ -561,11 +561,11 @@ public class EraseGemAndDamage_V3 : EraseGemBase
                             // six-element drop. Example: if 8 and 20 are erased, j runs 26 then
                             // 20, so gem 20 keeps the drop and gem 8 gets the defaults.
                             bool _is_this_gem_near_get_erased = false;
-                            for (int j = 24 + (_eraseGemIndex[i_2] % 6); j >= 0; j = j - 6)
+                            for (int j = 24 + (_eraseGemIndex[i] % 6); j >= 0; j = j - 6)
                             {
                                 if (_eraseGemIndex.IndexOf(j) != -1)
                                 {
-                                    _is_this_gem_near_get_erased = _eraseGemIndex[i_2] == j;
+                                    _is_this_gem_near_get_erased = _eraseGemIndex[i] == j;
                                     break;
                                 }
                             }
@@ -624,15 +624,15 @@ public class EraseGemAndDamage_V3 : EraseGemBase
         }
 
 
-        for (var i_2 = 0; i_2 < _eraseGemIndex.Count; i_2++)
+        for (var i = 0; i < _eraseGemIndex.Count; i++)
         {
-            var gem = Puzzle.protectedInstance.puzzleGems[_eraseGemIndex[i_2]];
+            var gem = Puzzle.protectedInstance.puzzleGems[_eraseGemIndex[i]];
             if (_willAttack || _willRecover)
             {
                 // Any gemLv other than 2 uses the level-1 rate.
                 _damagePercent += (gem.gemLv == 2) ? _ratePerEraseLv2Gem : _ratePerEraseLv1Gem;
             }
-            CoroutineControl.instance.StartCoroutine(DestoryPuzzle(_eraseGemIndex[i_2]));
+            CoroutineControl.instance.StartCoroutine(DestoryPuzzle(_eraseGemIndex[i]));
 
             Object.Destroy(
                 Object.Instantiate(puzzleEffect[gem.element], gem.myT.position + new Vector3(0, 0, -1),

@@ -16,9 +16,9 @@ public class NotificationMessage
 	public NotificationMessage(NMessage nMessage)
 	{
 		this.messageBody = nMessage.alert;
-		int num = 0;
-		int.TryParse(nMessage.alertType, out num);
-		if (num == 1)
+		int alertType = 0;
+		int.TryParse(nMessage.alertType, out alertType);
+		if (alertType == 1)
 		{
 			this.type = NotificationMessage.Type.MAIL;
 		}

@@ -129,8 +129,8 @@ public class SelectingInformation_Prefab : MonoBehaviour
             {
                 // A positive override replaces the predicted exp rather than adding to it. E.g.
                 // override 0 with predicted 500 gives 500, and override 1200 gives 1200.
-                int num = Game.GetMaterialMergeOverride(sacrifices[m].monsterId, card);
-                _gainExp += (((num <= 0) ? sacrifices[m].predictedMergeExp : num));
+                int overrideExp = Game.GetMaterialMergeOverride(sacrifices[m].monsterId, card);
+                _gainExp += (((overrideExp <= 0) ? sacrifices[m].predictedMergeExp : overrideExp));
                 _gainBouns += sacrifices[m].bonus;
                 // Only these exact flag values add 1, 2 or 3 to the bonus, on top of the card's
                 // own bonus.

@@ -42,9 +42,9 @@ public class TutorialGameplay : NewTutorial {
 			// There are 30 entries, one per board gem (6 wide by 5 high, as in step 36). The loop
 			// indexes puzzleGems by this array's length, so the array must not be longer than the
 			// board.
-			int[] array0 = new int[]{1,2,3,2,3,2,3,2,3,1,3,2,3,1,2,1,2,1,1,3,2,4,5,2,6,6,3,6,1,2};
-			for(int i=0; i<array0.Length; i++)
-				Puzzle.protectedInstance.puzzleGems[i].element = array0[i];
+			int[] boardElements = new int[]{1,2,3,2,3,2,3,2,3,1,3,2,3,1,2,1,2,1,1,3,2,4,5,2,6,6,3,6,1,2};
+			for(int i=0; i<boardElements.Length; i++)
+				Puzzle.protectedInstance.puzzleGems[i].element = boardElements[i];
 		
 			for(int i = 0; i < Labyrinth.LevelPlayerMonster.Count; i++)
 			{
@@ -73,11 +73,11 @@ public class TutorialGameplay : NewTutorial {
 		case 3:
 			ShowDialog();
 			
-			Renderer[] array2 = new Renderer[Labyrinth.LevelPlayerMonster.Count];
-			for(int i = 0; i < array2.Length; i++)
-				array2[i] = Labyrinth.LevelPlayerMonster[i].playerMonsterR;
+			Renderer[] monsterRenderers = new Renderer[Labyrinth.LevelPlayerMonster.Count];
+			for(int i = 0; i < monsterRenderers.Length; i++)
+				monsterRenderers[i] = Labyrinth.LevelPlayerMonster[i].playerMonsterR;
 			
-			Flash3(array2, true, 0.5f, ShaderLib.instance.Tex2WithAlphaMapWithLerpShape);
+			Flash3(monsterRenderers, true, 0.5f, ShaderLib.instance.Tex2WithAlphaMapWithLerpShape);
 			
 			
 			break;

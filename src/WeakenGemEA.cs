@@ -54,10 +54,10 @@ public class WeakenGemEA : NewEnemyAttribute
         
         _convertFromElementToElement = convertFromElementToElement;
 
-        var x = new WeakenGemStatus();
-        x._statusCounter = allGemStatus;
+        var template = new WeakenGemStatus();
+        template._statusCounter = allGemStatus;
 
-        _gemStatus = x;
+        _gemStatus = template;
 
         _weakenPercentPerGem = weakenPercentPerGem;
         _numWhenStart = numWhenStart;

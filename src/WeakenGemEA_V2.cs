@@ -45,11 +45,11 @@ public class WeakenGemEA_V2 : NewEnemyAttribute
             , int changePreRound = 30
             )
     {
-        WeakenGemStatus ss = new WeakenGemStatus();
+        WeakenGemStatus template = new WeakenGemStatus();
         // The template shares this ability's list; Load relinks reloaded statuses to the same
         // list.
-        ss._statusCounter = allGemStatus;
-        _gemStatus = ss;
+        template._statusCounter = allGemStatus;
+        _gemStatus = template;
 
         _iconIndex = iconIndex;
 

@@ -42,11 +42,11 @@ public class PrefabLoader : iMonoBehaviour {
         // The path is built from the enum member's name, so a member and its asset file must keep
         // the same name. For example, ID.Icon_Prefab loads "Prefabs/Icon_Prefab". Renaming either
         // one makes this return null.
-        if (Resources.Load("Prefabs/" + id.ToString()) is GameObject gameObject1) {
+        if (Resources.Load("Prefabs/" + id.ToString()) is GameObject prefab) {
             // The clone starts at the scene root. SetRatio reparents it afterwards.
-            var gameObject2 = Instantiate(gameObject1);
+            var clone = Instantiate(prefab);
             // Unity's bool conversion on the clone is false if the clone is missing or destroyed.
-            if (gameObject2) return SetRatio<T>(gameObject2, id, t, position);
+            if (clone) return SetRatio<T>(clone, id, t, position);
             Debug.Log("resources object is null!");
             return default;
         }
