@@ -36,7 +36,7 @@ public class AniOne : Ani {
     }
     UpdateControl.myEvent -= updateFunction;
     if (_functionCalledWhenFinish != null)
-      _functionCalledWhenFinish (myT as Transform);
+      _functionCalledWhenFinish (myT);
   }
   /// <summary>
   /// Same steps as End(), but after timeUntilDestroy seconds; CreateEnd runs it as a coroutine.
@@ -68,6 +68,6 @@ public class AniOne : Ani {
     }
     UpdateControl.myEvent -= updateFunction;
     if (_functionCalledWhenFinish != null)
-      _functionCalledWhenFinish (myT as Transform);
+      _functionCalledWhenFinish (myT);
   }
 }

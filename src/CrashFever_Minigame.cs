@@ -314,8 +314,8 @@ public class CrashFever_Minigame : CommonSpecialMiniGame
 
         // Screen pixels become world units. Pixel y counts up from the bottom, so it is offset
         // from the screen's top edge minus its height.
-        float posX = (((float)InputHandler.mousePosition.x) * camControl.pixelToWorldPos + camControl.wholeScreenLeft);
-        float posY = (((float)InputHandler.mousePosition.y) * camControl.pixelToWorldPos + camControl.wholeScreenTop - camControl.wholeScreenHeight);
+        float posX = (InputHandler.mousePosition.x * camControl.pixelToWorldPos + camControl.wholeScreenLeft);
+        float posY = (InputHandler.mousePosition.y * camControl.pixelToWorldPos + camControl.wholeScreenTop - camControl.wholeScreenHeight);
 
         float distance = 10f;
         RaycastHit2D hit = Physics2D.Raycast(new Vector2(posX, posY), new Vector3(0, 0, 1), distance);

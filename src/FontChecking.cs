@@ -39,7 +39,7 @@ public class FontChecking : MonoBehaviour {
     if (tc != null)
       tc.Text = tm.text;
     rendererWidth = tm.renderer.bounds.size.x;
-    height = (float)Common.GetAccurateBoundHeight (tm);
+    height = Common.GetAccurateBoundHeight (tm);
     rendererHeight = tm.renderer.bounds.size.y;
 	}
 

@@ -237,7 +237,7 @@ public class SinglePlayerPVE_RewardList_View : ListView
                 {
                     PresetDialog.Create.Network_Failed(() =>
                     {
-                        ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_MAIN, (Action)null, (View.ViewData)null);
+                        ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_MAIN, null, null);
                     }, null).Show(false, null, false, false, null);
                 });
             });
@@ -311,7 +311,7 @@ public class SinglePlayerPVE_RewardList_View : ListView
                 {
                     PresetDialog.Create.Network_Failed(() =>
                     {
-                        ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_MAIN, (Action)null, (View.ViewData)null);
+                        ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_MAIN, null, null);
                     }, null).Show(false, null, false, false, null);
                 });
             });
@@ -340,7 +340,7 @@ public class SinglePlayerPVE_RewardList_View : ListView
             }
             else
             {
-                ViewController.SwitchView(viewIdentifier, (Action)null, (View.ViewData)null);
+                ViewController.SwitchView(viewIdentifier, null, null);
             }
         }, false);
     }
@@ -352,7 +352,7 @@ public class SinglePlayerPVE_RewardList_View : ListView
         builder.SetMessage(Locale.t("DIALOG_417"), 0f, 0f);
         builder.AddButton(Locale.t("LABEL_OK"), () =>
         {
-            ViewController.SwitchView(viewIdentifier, (Action)null, (View.ViewData)null);
+            ViewController.SwitchView(viewIdentifier, null, null);
         }, false, true, 500f, false, 0, false, false, string.Empty);
         builder.Show(false, null, false, false, null);
     }
@@ -391,11 +391,11 @@ public class SinglePlayerPVE_RewardList_View : ListView
         // A back target in the view data wins; otherwise back goes to the PVE main view.
         if (_viewData != null && _viewData.backViewIndex != default(ViewIndex))
         {
-            ViewController.SwitchView(_viewData.backViewIndex, (Action)null, (View.ViewData)null);
+            ViewController.SwitchView(_viewData.backViewIndex, null, null);
             base.BackPressed();
             return;
         }
-        ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_MAIN, (Action)null, (View.ViewData)null);
+        ViewController.SwitchView(ViewIndex.SINGLE_PLAYER_PVE_MAIN, null, null);
         base.BackPressed();
     }
 

@@ -94,7 +94,7 @@ public class Social_ContactList_View : ListView
             {
                 Flow.NoListReturn(() =>
                 {
-                    ViewController.SwitchView(_viewData.backViewIndex != default(ViewIndex) ? _viewData.backViewIndex : ViewIndex.SOCIAL_MAILBOX_LIST, (Action)null, (View.ViewData)null);
+                    ViewController.SwitchView(_viewData.backViewIndex != default(ViewIndex) ? _viewData.backViewIndex : ViewIndex.SOCIAL_MAILBOX_LIST, null, null);
                 });
             });
             return false;
@@ -107,7 +107,7 @@ public class Social_ContactList_View : ListView
             builder.SetMessage(Locale.t("DIALOG_39"), 0f, 0f);
             builder.AddButton(Locale.t("LABEL_BACK"), () =>
             {
-                ViewController.SwitchView(ViewIndex.SOCIAL_MENU, (Action)null, (View.ViewData)null);
+                ViewController.SwitchView(ViewIndex.SOCIAL_MENU, null, null);
             }, false, true, 500f, false, 0, false, false, string.Empty);
             builder.Show(false, null, false, false, null);
             return false;
@@ -141,7 +141,7 @@ public class Social_ContactList_View : ListView
         AudioController.sfx.Play(TOS.SfxId.BACK_PRESS);
         // Without a back target, back goes to the friend menu, while a failed fetch goes to the
         // mailbox list.
-        ViewController.SwitchView(_viewData.backViewIndex != default(ViewIndex) ? _viewData.backViewIndex : ViewIndex.SOCIAL_FRIENDMENU, (Action)null, (View.ViewData)null);
+        ViewController.SwitchView(_viewData.backViewIndex != default(ViewIndex) ? _viewData.backViewIndex : ViewIndex.SOCIAL_FRIENDMENU, null, null);
         base.BackPressed();
     }
 

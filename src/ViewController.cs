@@ -47,12 +47,12 @@ public class ViewController : MonoBehaviour
 
 	public static void SwitchView(ViewIndex index)
 	{
-		SwitchView(index, (Action)null, (View.ViewData)null);
+		SwitchView(index, null, null);
 	}
 
 	public static void SwitchView(ViewIndex index, View.ViewData data)
 	{
-		SwitchView(index, (Action)null, data);
+		SwitchView(index, null, data);
 	}
 
 	/// <summary>onComplete runs once the new view has entered.</summary>
@@ -70,7 +70,7 @@ public class ViewController : MonoBehaviour
 		}
 
 		GameObject template = Resources.Load("Views/" + type.Name) as GameObject;
-		GameObject go = template != null ? (GameObject)Instantiate(template) : new GameObject(type.Name, type);
+		GameObject go = template != null ? Instantiate(template) : new GameObject(type.Name, type);
 		go.name = type.Name;
 		View view = (View)go.GetComponent(type);
 		view.viewIdentifier = index;
