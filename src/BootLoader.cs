@@ -382,8 +382,7 @@ public class BootLoader : iMonoBehaviour , IProfilingDelegate {
 			int num_gradeTwo = 25;
 
 			btn1.Init(Locale.t ("LABEL_1830",new object[]	{"@num1" , num_mWanJie / 5 , "@num2" , num_mWanJie }), true,null);
-			string lang_cn = Locale.t ("LABEL_1831",new object[]{"@num1" , num_gradeTwo / 5 , "@num2" , num_gradeTwo });;
-			btn2.Init(lang_cn ,true, null);
+			btn2.Init(Locale.t ("LABEL_1831",new object[]{"@num1" , num_gradeTwo / 5 , "@num2" , num_gradeTwo }) ,true, null);
 			btn1.selected = true;
 
 			DialogBuilder db = new DialogBuilder();

@@ -195,8 +195,7 @@ public class DrawCard_OptionPart_HelenOfTroy : DrawCard_OptionPart
     {
 
         // The view instance must exist here, and the 1 s wait holds the end step open.
-        DrawCard_FriendDraw_View v = DrawCard_FriendDraw_View.instance;
-        v.drawCardEffect2.machinetop_GO.transform.localPosition = Vector3.zero;
+        DrawCard_FriendDraw_View.instance.drawCardEffect2.machinetop_GO.transform.localPosition = Vector3.zero;
 
 		yield return new WaitForSeconds(1f);
         yield break;

@@ -48,8 +48,7 @@ public abstract class ManagedObscuredType<T> where T : struct
         int index = _addKeys.IndexOf(key);
         if (index != -1)
         {
-            T oldV = _addVal[index];
-            _addVal[index] = Sum(oldV, val);
+            _addVal[index] = Sum(_addVal[index], val);
         }
         else
         {
@@ -63,8 +62,7 @@ public abstract class ManagedObscuredType<T> where T : struct
         int index = _mulKeys.IndexOf(key);
         if (index != -1)
         {
-            T oldV = _mulVal[index];
-            _mulVal[index] = Mul(oldV, val);
+            _mulVal[index] = Mul(_mulVal[index], val);
         }
         else
         {

@@ -98,8 +98,7 @@ public class MiscTextureMaterialLoader : MonoBehaviour
 
 			if (MainTextureNameSameAsMaterialName) {
 				// remove "(Instance)" from the material name to get the name of the luck texture
-				var name = Material.name.Replace("(Instance)", string.Empty).Trim();
-				MainTextureName = name;
+				MainTextureName = Material.name.Replace("(Instance)", string.Empty).Trim();
 			}
 		}
 

@@ -77,8 +77,7 @@ public class ScrollingMessageData
 		
 	public string GetNextLine() {
 		this.currIndex = (this.currIndex + 1) % this._messages.Count;
-		string nextLine = this._messages[currIndex];
-		return nextLine;
+		return this._messages[currIndex];
 	}
 
 	public string ToHash()

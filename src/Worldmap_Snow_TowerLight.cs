@@ -22,8 +22,7 @@ public class WorldMap_Snow_TowerLight : MonoBehaviour
     {
         if (litSprite.Length > 0) {
             for (int i = 0; i < litSprite.Length; ++i) {
-                int currentIndex = i;
-                ActualStartAnimation(currentIndex);
+                ActualStartAnimation(i);
                 yield return new WaitForSeconds(delayGap);
             }
         }
