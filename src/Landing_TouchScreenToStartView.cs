@@ -26,7 +26,7 @@ public class Landing_TouchScreenToStartView : View
 		area.transform.parent = transform;
 		area.transform.localPosition = new Vector3(320f, -480f, 0f);
 		area.layer = DialogBuilder.LAYER;
-		area.AddComponent<BoxCollider>().size = new Vector3(640f, 960f, 1f);
+		area.AddComponent<BoxCollider>().size = new Vector3(SF.DESIGN_WIDTH, SF.DESIGN_HEIGHT, 1f);
 		_touchArea = area.AddComponent<Button>();
 		area.SetActive(false);
 		return 0f;

@@ -9,9 +9,9 @@ public class ListPrefab : iMonoBehaviour
 	public System.Action<object, ScrollMenuOption> onItemTapped;
 
 	protected ListViewAdapter _adapter = new ListViewAdapter();
-	protected Rect _dragDetectionLayerRect = new Rect(0f, 0f, 640f, 960f);
-	protected Rect _scrollAreaRect = new Rect(0f, 220f, 640f, 540f);
-	protected Rect _canvasAreaRect = new Rect(0f, 100f, 640f, 780f);
+	protected Rect _dragDetectionLayerRect = new Rect(Common.LIST_PREFAB_DRAG_X, Common.LIST_PREFAB_DRAG_Y, Common.LIST_PREFAB_DRAG_WIDTH, Common.LIST_PREFAB_DRAG_HEIGHT);
+	protected Rect _scrollAreaRect = new Rect(Common.LIST_PREFAB_SCROLL_X, Common.LIST_PREFAB_SCROLL_Y, Common.LIST_PREFAB_SCROLL_WIDTH, Common.LIST_PREFAB_SCROLL_HEIGHT);
+	protected Rect _canvasAreaRect = new Rect(Common.LIST_PREFAB_CANVAS_X, Common.LIST_PREFAB_CANVAS_Y, Common.LIST_PREFAB_CANVAS_WIDTH, Common.LIST_PREFAB_CANVAS_HEIGHT);
 	public Vector2 _bannerDimensions = new Vector2(0f, 0f);
 	protected System.Action<float> _OnPositionChange;
 	protected List<GameObject> _itemList = new List<GameObject>();
@@ -1020,7 +1020,7 @@ public class ListPrefab : iMonoBehaviour
 			
 			if(scrollBarInstance != null)
 			{
-				scrollBarInstance.MoveY((float)itemsContainer.transform.localPosition.y);
+				scrollBarInstance.MoveY(itemsContainer.transform.localPosition.y);
 			}
 		}
 	}
