@@ -1,7 +1,7 @@
 namespace NetworkSettings
 {
 	/// <summary>
-	/// The plug-ins' keys. The game's own keys are not part of this code: the placeholder stands in.
+	/// The plug-ins' keys.
 	/// </summary>
 	public class PluginsConfig
 	{
